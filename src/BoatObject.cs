@@ -1,0 +1,6 @@
+/// <summary>
+/// Adds nothing to HObject.
+/// </summary>
+public class BoatObject : HObject
+{
+}

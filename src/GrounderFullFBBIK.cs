@@ -1,0 +1,157 @@
+using RootMotion.FinalIK;
+using UnityEngine;
+
+public class GrounderFullFBBIK : Grounder
+{
+		public FullBodyBipedIK PrimaryIK;
+		public FullBodyBipedIK SecondaryIK;
+		public float StepHeight;
+		public float InterpolationSpeed;
+		public float StepDistance;
+		public float StepDuration;
+		public GrounderFBBIK.SpineEffector[] LeftSpineEffectors;
+		public GrounderFBBIK.SpineEffector[] RightSpineEffectors;
+		public Transform[] LegTransforms;
+		private Transform[] rightLegTransforms;
+		public Vector3 targetPosition;
+		private Vector3 smoothedPosition;
+		public bool isInitiated;
+		private bool wasSmoothing;
+		/// <summary>
+		/// If PrimaryIK is null, SecondaryIK is validated instead, and thighs and feet must all be
+		/// present.
+		/// </summary>
+		private bool IsReadyToInitiate()
+		{
+				FullBodyBipedIK ik = PrimaryIK != null ? PrimaryIK : SecondaryIK;
+				if(ik == null)
+				{
+						LogWarning("FBBIK not found, disabling Grounder.");
+						return false;
+				}
+				if(ik.references.pelvis == null)
+				{
+						LogWarning("FBBIK does not have a pelvis, disabling Grounder.");
+						return false;
+				}
+				if(ik.references.rightThigh == null) return false;
+				if(ik.references.leftThigh == null) return false;
+				if(ik.references.leftFoot == null) return false;
+				if(ik.references.rightFoot == null) return false;
+				return true;
+		}
+		private void Update()
+		{
+				if(!enabled) return;
+				if(!initiated)
+				{
+						if(IsReadyToInitiate()) Initiate();
+						return;
+				}
+				// Moves a fraction deltaTime * InterpolationSpeed of the remaining gap, e.g. 0.016
+				// * 10 = 0.16 per frame.
+				smoothedPosition = Vector3.Lerp(smoothedPosition, targetPosition, Time.deltaTime * InterpolationSpeed);
+				bool isFirstStep = !isInitiated;
+				if(isFirstStep)
+				{
+						isInitiated = true;
+						return;
+				}
+				bool hasStepDistance = StepDistance > 0f;
+				if(hasStepDistance)
+				{
+						bool isWeighted = weight > 0f;
+						if(isWeighted)
+						{
+								// Height rises only when PrimaryIK exists, and the else branch
+								// lowers it regardless.
+								bool hasPrimaryIK = PrimaryIK != null;
+								if(hasPrimaryIK)
+								{
+										smoothedPosition.y += StepHeight * StepDistance * Time.deltaTime;
+								}
+						}
+						else
+						{
+								smoothedPosition.y = Mathf.Lerp(smoothedPosition.y, 0f, Time.deltaTime * (1f - StepDistance));
+						}
+				}
+				else
+				{
+						isInitiated = false;
+				}
+		}
+		/// <summary>
+		/// Leg arrays are filled only from PrimaryIK. With only SecondaryIK set, initiated becomes
+		/// true and the arrays stay unset.
+		/// </summary>
+		private void Initiate()
+		{
+				if(PrimaryIK != null)
+				{
+						LegTransforms = new Transform[]
+						{
+								PrimaryIK.references.leftThigh,
+								PrimaryIK.references.leftCalf,
+								PrimaryIK.references.leftFoot
+						};
+						rightLegTransforms = new Transform[]
+						{
+								PrimaryIK.references.rightThigh,
+								PrimaryIK.references.rightCalf,
+								PrimaryIK.references.rightFoot
+						};
+						initiated = true;
+				}
+				else if(SecondaryIK != null)
+				{
+						initiated = true;
+				}
+		}
+		/// <summary>
+		/// Returns early when any assigned solver has IKPositionWeight of zero or below.
+		/// </summary>
+		private void OnSolverUpdate()
+		{
+				if(!enabled) return;
+				bool hasPrimaryIK = PrimaryIK != null;
+				if(hasPrimaryIK)
+				{
+						if(PrimaryIK.solver.IKPositionWeight <= 0f) return;
+				}
+				bool hasSecondaryIK = SecondaryIK != null;
+				if(hasSecondaryIK)
+				{
+						if(SecondaryIK.solver.IKPositionWeight <= 0f) return;
+				}
+				SetLegIK();
+		}
+		private void SetLegIK()
+		{
+				bool hasPrimaryIK = PrimaryIK != null;
+				if(hasPrimaryIK)
+				{
+						PrimaryIK.solver.leftFootEffector.position = LegTransforms[2].position;
+						PrimaryIK.solver.rightFootEffector.position = rightLegTransforms[2].position;
+				}
+		}
+		/// <summary>
+		/// Unsubscribes from both solvers. Removing a handler that was never added has no effect on
+		/// a C# event.
+		/// </summary>
+		private void OnDestroy()
+		{
+				if(PrimaryIK != null) PrimaryIK.solver.OnPostUpdate -= OnSolverUpdate;
+				if(SecondaryIK != null) SecondaryIK.solver.OnPostUpdate -= OnSolverUpdate;
+		}
+		protected override void OpenUserManual()
+		{
+				Debug.Log("Opening User Manual in default browser...");
+				Application.OpenURL("http://www.root-motion.com/finalikdox/html/page9.html");
+		}
+		protected override void OpenScriptReference()
+		{
+				Debug.Log("Opening Script Reference in default browser...");
+				Application.OpenURL("http://www.root-motion.com/finalikdox/html/page10.html");
+		}
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Health : MonoBehaviour 
+{
+	public int Hitpoints = 100;
+	public GameObject DeathEffect;
+	private bool isDead = false;
+	
+	public void TakeDamage(int a)
+	{
+		// Hitpoints may go negative.
+		Hitpoints -= a;
+
+		if(Hitpoints <= 0)
+		{
+			// isDead stops a second death effect when damage arrives again before the deferred
+			// Destroy.
+			if(!isDead) Die();
+		}
+	}
+	
+	private void Die()
+	{
+		isDead = true;
+		
+		if(DeathEffect)
+		{
+			Instantiate(DeathEffect, transform.position, transform.rotation);	
+		}
+		
+		Destroy(this.gameObject);
+	}
+}

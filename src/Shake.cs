@@ -1,0 +1,56 @@
+using UnityEngine;
+using System.Collections;
+
+public class Shake : MonoBehaviour
+{
+    public static Shake Instance;
+    Vector3 originPosition;
+    bool shakeAllow;
+
+    public float StartAmplitude = 0.1f;
+    public float Duration = 1f;
+    public float UpdateInterval = 0.01f;
+
+    void Start()
+    {
+        Instance = this;
+        originPosition = transform.localPosition;
+    }
+
+    public void StartShaking()
+    {
+        shakeAllow = true;
+        StartCoroutine(DoShake(StartAmplitude, Duration));
+        // Drops any earlier pending stop, so a repeated call extends the shake to a full Duration
+        // from now.
+        CancelInvoke();
+        Invoke("StopShaking", Duration);
+    }
+
+    void StopShaking()
+    {
+        shakeAllow = false;
+    }
+
+    IEnumerator DoShake(float distance, float duration)
+    {
+        float _distance = distance;
+        float _duration = duration;
+
+        // The first pass still moves once even after StopShaking, then the chain ends at the check
+        // below.
+        if (shakeAllow)
+        {
+            transform.localPosition += Random.insideUnitSphere * _distance;
+            _distance = Mathf.Lerp(_distance, 0, Time.deltaTime);
+        }
+
+        yield return new WaitForSeconds(UpdateInterval);
+        if (shakeAllow)
+        {
+            // Each step starts a new coroutine with the reduced distance, chaining one step per
+            // UpdateInterval until StopShaking clears the flag.
+            StartCoroutine(DoShake(_distance, _duration));
+        }
+    }
+}
