@@ -1,0 +1,33 @@
+// Stand-in for the Unity engine: RGBA color with float channels.
+using System;
+
+namespace UnityEngine
+{
+	public struct Color
+	{
+		public float r, g, b, a;
+		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		public Color(float r, float g, float b) : this(r, g, b, 1f) { }
+
+		public static Color red => new Color(1f, 0f, 0f);
+		public static Color green => new Color(0f, 1f, 0f);
+		public static Color cyan => new Color(0f, 1f, 1f);
+		public static Color yellow => new Color(1f, 0.92156863f, 0.015686275f);
+		public static Color white => new Color(1f, 1f, 1f);
+		internal static Color black => new Color(0f, 0f, 0f);
+		internal static Color clear => new Color(0f, 0f, 0f, 0f);
+
+		public static Color Lerp(Color a, Color b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
+		}
+
+		public static Color operator *(Color c, float f) => new Color(c.r * f, c.g * f, c.b * f, c.a * f);
+		public static Color operator *(float f, Color c) => c * f;
+		public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
+		public static bool operator !=(Color x, Color y) => !(x == y);
+		public override bool Equals(object other) => other is Color c && this == c;
+		public override int GetHashCode() => HashCode.Combine(r, g, b, a);
+	}
+}

@@ -1,0 +1,72 @@
+// Stand-in for the Unity engine: GameObject, a named, tagged holder of components in the scene.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
+
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool inScene = !Player.buildingPrefab;
+		internal bool keepOnLoad;
+		bool active = true;
+
+		public string tag = "Untagged";
+		public int layer;
+		public Transform transform { get; }
+		public GameObject gameObject { get { return this; } }
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name) : this(name, new Type[0]) { }
+		public GameObject(string name, params Type[] components)
+		{
+			this.name = name;
+			transform = (Transform)Player.Attach(this, typeof(Transform));
+			if (inScene) Player.objects.Add(this);
+			foreach (Type type in components) AddComponent(type);
+		}
+
+		public bool activeSelf { get { return active; } }
+		public bool activeInHierarchy { get { return active && inScene && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+
+		public void SetActive(bool value)
+		{
+			if (active == value) return;
+			List<GameObject> tree = Player.Tree(this).Where(g => g.activeInHierarchy || value).ToList();
+			if (!value)
+			{
+				List<GameObject> was = tree.Where(g => g.activeInHierarchy).ToList();
+				active = false;
+				foreach (GameObject g in was) Player.Deactivated(g);
+			}
+			else
+			{
+				active = true;
+				foreach (GameObject g in tree) if (g.activeInHierarchy) Player.Activated(g);
+			}
+		}
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(Type type) { return Player.Attach(this, type); }
+
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return Player.InChildren(this, typeof(T), includeInactive).Cast<T>().ToArray(); }
+
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			bool received = false;
+			foreach (Component c in components.ToList())
+				if (c is MonoBehaviour && !c.destroyed) received |= Player.Call(c, methodName, value);
+			if (!received && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		public static GameObject Find(string name) { return Player.objects.FirstOrDefault(g => g.activeInHierarchy && g.name == name); }
+		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return Player.objects.Where(g => g.activeInHierarchy && g.tag == tag).ToArray(); }
+	}
+}
