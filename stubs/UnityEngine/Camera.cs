@@ -16,6 +16,8 @@ namespace UnityEngine
 		public static Camera main { get { return allCameras.FirstOrDefault(c => c.tag == "MainCamera"); } }
 		public static Camera[] allCameras { get { return Player.FindObjects(typeof(Camera)).Cast<Camera>().Where(c => c.enabled).ToArray(); } }
 
+		internal static void Render() { }
+
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
 			Vector3 p = transform.InverseTransformPoint(position);

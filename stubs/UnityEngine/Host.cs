@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public static class Host
+	public static partial class Host
 	{
 		/// <summary>The scenes of the build settings, by index, for Application.LoadLevel(string).</summary>
 		public static readonly List<string> Levels = new List<string>();

@@ -30,8 +30,6 @@ namespace UnityEngine
 		internal static List<Timer> invokes = new List<Timer>();
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
 		internal static List<KeyValuePair<Object, double>> pendingDestroy = new List<KeyValuePair<Object, double>>();
-		internal static event Action<float> PhysicsStep;
-		internal static event Action BeforeGUI, AfterGUI, RenderCameras, AnimatorIK;
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static double fixedTime;
 		const double Epsilon = 1e-5;
@@ -54,7 +52,7 @@ namespace UnityEngine
 				fixedTime += Time.fixedDeltaTime;
 				Time.deltaTime = Time.fixedDeltaTime;
 				Broadcast("FixedUpdate");
-				PhysicsStep?.Invoke(Time.fixedDeltaTime);
+				Physics.Simulate(Time.fixedDeltaTime);
 				Time.deltaTime = deltaTime;
 			}
 			Broadcast("Update");
@@ -62,12 +60,12 @@ namespace UnityEngine
 				if (!(c.wait is WaitForEndOfFrame) && Ready(c)) Advance(c);
 			foreach (Timer t in invokes.Where(t => t.due <= Time.timeAsDouble + Epsilon).ToList())
 				if (invokes.Remove(t) && t.owner) Call(t.owner, t.method, null);
-			AnimatorIK?.Invoke();
+			Animator.UpdateIK();
 			Broadcast("LateUpdate");
-			BeforeGUI?.Invoke();
+			GUI.BeginPass();
 			Broadcast("OnGUI");
-			AfterGUI?.Invoke();
-			RenderCameras?.Invoke();
+			GUI.EndPass();
+			Camera.Render();
 			foreach (Coroutine c in coroutines.ToList()) if (c.wait is WaitForEndOfFrame && !c.done) Advance(c);
 			coroutines.RemoveAll(c => c.done);
 			foreach (var p in pendingDestroy.Where(p => p.Value <= Time.timeAsDouble + Epsilon).ToList())
