@@ -24,9 +24,10 @@ namespace UnityEngine
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
-			transform = (Transform)Player.Attach(this, typeof(Transform));
+			Type transformType = components.FirstOrDefault(t => typeof(Transform).IsAssignableFrom(t)) ?? typeof(Transform);
+			transform = (Transform)Player.Attach(this, transformType);
 			if (inScene) Player.objects.Add(this);
-			foreach (Type type in components) AddComponent(type);
+			foreach (Type type in components) if (type != transformType) AddComponent(type);
 		}
 
 		public bool activeSelf { get { return active; } }

@@ -166,7 +166,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.owner = go;
 			go.components.Add(c);
-			if (type != typeof(Transform) && go.activeInHierarchy) Wake(c);
+			if (!(c is Transform) && go.activeInHierarchy) Wake(c);
 			return c;
 		}
 
@@ -283,7 +283,7 @@ namespace UnityEngine
 			GameObject root = CopyTree(source, null, map);
 			buildingPrefab = wasBuilding;
 			foreach (KeyValuePair<Object, Object> pair in map)
-				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, c.GetType(), map);
+				if (pair.Key is Component c && c.GetType() != typeof(Transform)) CopyFields(c, pair.Value, c.GetType(), map);
 			root.name = source.name + "(Clone)";
 			root.transform.localPosition = position ?? source.transform.position;
 			root.transform.localRotation = rotation ?? source.transform.rotation;
@@ -297,7 +297,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
-			GameObject copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+			GameObject copy = new GameObject(source.name, source.transform.GetType()) { tag = source.tag, layer = source.layer };
 			if (!source.activeSelf) copy.SetActive(false);
 			map[source] = copy;
 			map[source.transform] = copy.transform;
@@ -323,7 +323,7 @@ namespace UnityEngine
 
 		static void CopyFields(object source, object target, Type type, Dictionary<Object, Object> map)
 		{
-			for (Type t = type; t != null && t != typeof(Component) && t != typeof(Object) && t != typeof(object); t = t.BaseType)
+			for (Type t = type; t != null && t != typeof(Transform) && t != typeof(Component) && t != typeof(Object) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					bool engine = t.Assembly == typeof(Object).Assembly;
