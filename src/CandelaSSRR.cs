@@ -65,6 +65,12 @@ public class CandelaSSRR : MonoBehaviour
 	public float IorRatio = 1.15f;
 
 	[HideInInspector]
+	public bool changeBackground;
+
+	[HideInInspector]
+	public int grabRt;
+
+	[HideInInspector]
 	public float Exposure = 1.07f;
 
 	[Range(0f, 10f)]

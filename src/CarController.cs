@@ -30,6 +30,12 @@ public class CarController: MonoBehaviour {
     public GameObject FrontRightWheelMesh;
     public GameObject RearLeftWheelMesh;
     public GameObject RearRightWheelMesh;
+    public bool AI;
+    public bool player;
+    public float SpeedMustiply = 1f;
+    public float spin, spin1, spin2, spin3;
+    public bool brakeAction { get { return IsBraking; } set { IsBraking = value; } }
+    public float forwardSpeed { get { return currentSpeed; } }
 
     float currentSpeed;
     float angle;

@@ -94,7 +94,7 @@ public class CarObject : HObject
 			foreach (Transform child in RagdollObject.transform)
 				child.forward = RagdollObject.transform.forward;
 
-			GTAManager.instance.SetTarget(RagdollObject.GetComponent<HObject>());
+			GTAManager.Instance.SetTarget(RagdollObject.GetComponent<HObject>());
 
 		}
 	}

@@ -636,6 +636,8 @@ public class DriverIK : MonoBehaviour
     void Start()
     {
         animator = GetComponent<Animator> ();
+        driverCar = DriverCar;
+        vehicleControl = VehicleControl;
         // Only the first rest rotation is captured from a live bone. The other rest rotations keep
         // whatever values the fields already hold.
         restRotation01 = BoneAnchor01.localRotation;

@@ -110,7 +110,7 @@ public class GTAController : MonoBehaviour {
 			
 			//make the rigidbody kinematic
 			GetComponent<Rigidbody>().isKinematic = true;
-			GTAManager.instance.SetTarget (to);
+			GTAManager.Instance.SetTarget (to);
 			
 			// Clearing the target stops LateUpdate from aiming at the car.
 			to = null;

@@ -104,6 +104,7 @@ public class GrounderBasicFBBIK : Grounder
 						PrimaryIK.references.rightCalf,
 						PrimaryIK.references.rightFoot
 				};
+				if(SecondaryIK != null) SecondaryIK.solver.OnPostUpdate += OnSolverUpdate;
 				initiated = true;
 		}
 		private void OnSolverUpdate()

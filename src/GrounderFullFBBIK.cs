@@ -87,6 +87,8 @@ public class GrounderFullFBBIK : Grounder
 		/// </summary>
 		private void Initiate()
 		{
+				if(PrimaryIK != null) PrimaryIK.solver.OnPostUpdate += OnSolverUpdate;
+				if(SecondaryIK != null) SecondaryIK.solver.OnPostUpdate += OnSolverUpdate;
 				if(PrimaryIK != null)
 				{
 						LegTransforms = new Transform[]

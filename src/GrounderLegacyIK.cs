@@ -131,6 +131,8 @@ public class GrounderLegacyIK : Grounder
 				// FullBodyBipedIK.
 				SecondaryIKs[0].enabled = false;
 				SecondaryIKs[1].enabled = false;
+				foreach(var b in SecondaryIKs) if(b is FullBodyBipedIK full) full.solver.OnPostUpdate += OnSolverUpdate;
+				foreach(var a in PrimaryIKs) if(a is FullBodyBipedIK full) full.solver.OnPostUpdate += OnPostSolverUpdate;
 				leftLegBones = new Transform[]
 				{
 						((FullBodyBipedIK)PrimaryIKs[0]).references.leftThigh,

@@ -21,8 +21,8 @@ public class SetActivableOnDown : MonoBehaviour, IPointerClickHandler
 		// TargetIndex is cast to byte, so values outside 0-255 wrap before the id lookup.
 		FindActivable((byte)TargetIndex).SetActiveState(true);
 
-		if(FindActivable((byte)TargetIndex).GetComponent<Activable>().TargetCamera())
-			Camera.main.GetComponent<SmoothCamera>().Target = FindActivable((byte)TargetIndex).GetComponent<Activable>().TargetCamera().transform;
+		if(FindActivable((byte)TargetIndex).GetComponent<Activable>().TargetCamera)
+			Camera.main.GetComponent<SmoothCamera>().Target = FindActivable((byte)TargetIndex).GetComponent<Activable>().TargetCamera.transform;
 
 		foreach(GUIAnim anim in FindActivable((byte)TargetIndex).GetComponentsInChildren<GUIAnim>())
 			anim.AdvanceAnimationFrame();

@@ -39,8 +39,8 @@ public class SetActivableTimer : MonoBehaviour
 
 		FindActivable((byte)TargetIndex).SetActiveState(true);
 
-		if(FindActivable((byte)TargetIndex).GetComponent<Activable>().TargetCamera())
-			Camera.main.GetComponent<SmoothCamera>().Target = FindActivable((byte)TargetIndex).GetComponent<Activable>().TargetCamera().transform;
+		if(FindActivable((byte)TargetIndex).GetComponent<Activable>().TargetCamera)
+			Camera.main.GetComponent<SmoothCamera>().Target = FindActivable((byte)TargetIndex).GetComponent<Activable>().TargetCamera.transform;
 
 		foreach(GUIAnim anim in FindActivable((byte)TargetIndex).GetComponentsInChildren<GUIAnim>())
 			anim.AdvanceAnimationFrame();

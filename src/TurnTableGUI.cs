@@ -172,7 +172,7 @@ public class TurnTableGUI : MonoBehaviour
             // from alphaTemp rather than from the current material's alpha.
             TurntableObject.GetComponent<Renderer>().material.color = new Color(materialColor.r, materialColor.g, materialColor.b, alphaTemp);
 
-            ssrr.IOR = IOR;
+            ssrr.IorRatio = IOR;
 
             // grabRt is 1 while the depth toggle is on and 0 when it is off, and the hint text
             // next to the toggle follows the same state.

@@ -125,7 +125,7 @@ public class objeileri : MonoBehaviour {
                     GameObject o = (GameObject)Instantiate(ObstaclePrefabs[Random.Range(0, ObstaclePrefabs.Length)], p, Quaternion.Euler(0, alfa, 0));
                     o.AddComponent<RemoveFarObject>().PlayerTransform = PlayerTarget;
                     
-                    o.GetComponent<AICar>().target = this;
+                    o.GetComponent<AICar>().prevCar = this;
                 }
             }
             else if ((tiles[TileIndex].position.x - PlayerTarget.position.x) > (tileWidth * 2))

@@ -22,6 +22,8 @@ namespace UnityEngine
 			Application.loadedLevel = 0; Application.openedURLs.Clear(); Levels.Clear();
 			Debug.logs.Clear();
 			Random.InitState(0);
+			Physics.gravity = new Vector3(0, -9.81f, 0);
+			AndroidJavaObject.calls.Clear(); GUI.EndPass(); Gizmos.drawn.Clear();
 		}
 
 		/// <summary>An object outside the scene, as a prefab asset is: not updated, not found, only copied.</summary>
