@@ -4,9 +4,12 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Each test starts a fresh player and builds what a scene would hold.</summary>
-public abstract class PlayerTest
+public abstract class PlayerTest : System.IDisposable
 {
 	protected PlayerTest() { Host.Reset(); }
+
+	/// <summary>A script that throws is logged by the player loop, as Unity does; a test fails on it.</summary>
+	public void Dispose() { Assert.DoesNotContain(Host.Logs, line => line.StartsWith("Error")); }
 
 	protected static T Make<T>(string name = "Object", float x = 0, float y = 0, float z = 0) where T : Component
 	{

@@ -12,7 +12,7 @@ namespace UnityEngine
 		public float pitch { get; set; } = 1f;
 		public float volume { get; set; } = 1f;
 		public float spatialBlend { get; set; }
-		public bool isPlaying { get; private set; }
+		internal bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { lastOneShot = clip; }
 	}
