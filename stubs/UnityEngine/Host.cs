@@ -11,8 +11,12 @@ namespace UnityEngine
 		public static IReadOnlyList<string> Logs { get { return Debug.logs; } }
 		public static IReadOnlyList<string> OpenedURLs { get { return Application.openedURLs; } }
 
+		/// <summary>Raised by Reset, so that the packages' static state starts fresh with the player.</summary>
+		internal static event System.Action Resetting;
+
 		public static void Reset()
 		{
+			Resetting?.Invoke();
 			Player.Reset();
 			Time.timeAsDouble = 0; Time.frameCount = 0; Time.deltaTime = 0f; Time.fixedDeltaTime = 0.02f;
 			Input.axes.Clear(); Input.held.Clear(); Input.EndFrame(); Input.mousePosition = Vector3.zero;

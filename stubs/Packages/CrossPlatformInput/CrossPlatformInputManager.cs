@@ -18,6 +18,8 @@ namespace UnityStandardAssets.CrossPlatformInput
 		static readonly Dictionary<string, VirtualAxis> axes = new Dictionary<string, VirtualAxis>();
 		static readonly Dictionary<string, int> pressedFrame = new Dictionary<string, int>(), releasedFrame = new Dictionary<string, int>();
 
+		static CrossPlatformInputManager() { Host.Resetting += () => { axes.Clear(); pressedFrame.Clear(); releasedFrame.Clear(); }; }
+
 		public static bool AxisExists(string name) { return axes.ContainsKey(name); }
 		public static void RegisterVirtualAxis(VirtualAxis axis) { axes[axis.name] = axis; }
 		public static VirtualAxis VirtualAxisReference(string name) { return axes.TryGetValue(name, out VirtualAxis a) ? a : null; }

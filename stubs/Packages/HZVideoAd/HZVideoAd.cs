@@ -5,6 +5,8 @@ public static class HZVideoAd
 {
 	static readonly HashSet<string> fetched = new HashSet<string>();
 
+	static HZVideoAd() { UnityEngine.Host.Resetting += fetched.Clear; }
+
 	public static void fetch(string tag) { fetched.Add(tag); }
 	public static bool isAvailable(string tag) { return fetched.Contains(tag); }
 	public static void show(string tag) { fetched.Remove(tag); }
