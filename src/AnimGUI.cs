@@ -19,9 +19,9 @@ public class AnimGUI : MonoBehaviour, IPointerClickHandler {
 	public void OnPointerClick( PointerEventData eventData ) { 
 		Anim.gameObject.SetActive (true);
 		// Speed 5 plays forward, -5 plays backward; the flag flips after playing.
-		Anim [animationName].speed = anim ? 5 : -5;
+		Anim [animationName].speed = anim ? -5 : 5;
 
-		if (!anim) {
+		if (anim) {
 			// Reverse playback must start from the end, or it would have nothing to play.
 			Anim [animationName].time = Anim [animationName].length;
 		}

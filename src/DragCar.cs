@@ -262,7 +262,7 @@ public class DragCar : MonoBehaviour
     public void AccelerateBoost()
     {
         WheelieAngle += 30 * Time.deltaTime;
-        WheelieAngle = Mathf.Max(300, WheelieAngle);
+        WheelieAngle = Mathf.Min(300, WheelieAngle);
 
         bodyTilt = Mathf.Lerp(bodyTilt, 2, Time.deltaTime * 5);
         lastTilt = bodyTilt;
@@ -300,12 +300,9 @@ public class DragCar : MonoBehaviour
             if (child.name.ToUpper().Contains(aName.ToUpper()))
                 return child;
 
-            foreach (Transform item in child)
-            {
-                Transform result = FindDeepChild(item, aName);
-                if (result != null)
-                    return result;
-            }
+            Transform result = FindDeepChild(child, aName);
+            if (result != null)
+                return result;
         }
         return null;
     }

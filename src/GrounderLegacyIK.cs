@@ -228,6 +228,7 @@ public class GrounderLegacyIK : Grounder
 				{
 						if(a != null)
 						{
+								if(a is FullBodyBipedIK full) full.solver.OnPostUpdate -= OnPostSolverUpdate;
 								a.GetIKSolver().FixTransforms();
 						}
 				}

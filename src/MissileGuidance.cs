@@ -37,7 +37,7 @@ public class MissileGuidance : MonoBehaviour
 		del = Time.time;
 		if(SpawnOnStart){
 			if(SpawnPrefab){
-				Invoke(StringTable.GetString238(),InvokeDelay);
+				Invoke(nameof(UpdateTarget),InvokeDelay);
 			}
 		}
 	}

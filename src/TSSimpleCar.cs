@@ -294,6 +294,7 @@ public class TSSimpleCar : MonoBehaviour
                     lastAnyMotor = Mathf.Clamp01(lastAnyMotor);
                 }
 
+                sigmaRPM = 0;
                 for (int i = 0; i < RearWheelColliders.Length; i++)
                 {
                     sigmaRPM += RearWheelColliders[i].rpm;

@@ -63,7 +63,7 @@ namespace UnityEngine
 			foreach (Component c in components.ToList())
 				if (c is MonoBehaviour && !c.destroyed) received |= Player.Call(c, methodName, value);
 			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+				Debug.LogError("SendMessage has no receiver on " + name);
 		}
 
 		public static GameObject Find(string name) { return Player.objects.FirstOrDefault(g => g.activeInHierarchy && g.name == name); }

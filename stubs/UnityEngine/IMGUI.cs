@@ -10,10 +10,12 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<string> clicks = new HashSet<string>();
 		internal static float? slider;
+		/// <summary>This pass's DrawTexture calls.</summary>
+		internal static readonly List<(Rect position, Texture image)> textures = new List<(Rect, Texture)>();
 
 		public static bool changed { get; set; }
 
-		internal static void BeginPass() { changed = false; }
+		internal static void BeginPass() { changed = false; textures.Clear(); }
 		internal static void EndPass() { clicks.Clear(); slider = null; }
 
 		internal static bool Clicked(string text)
@@ -28,7 +30,7 @@ namespace UnityEngine
 		public static void Box(Rect position, string text, GUIStyle style) { }
 		public static void Label(Rect position, string text) { }
 		public static void Label(Rect position, string text, GUIStyle style) { }
-		public static void DrawTexture(Rect position, Texture image) { }
+		public static void DrawTexture(Rect position, Texture image) { textures.Add((position, image)); }
 		public static bool Button(Rect position, string text) { return Clicked(text); }
 		public static bool Toggle(Rect position, bool value, string text) { return Clicked(text) ? !value : value; }
 

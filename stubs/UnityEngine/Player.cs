@@ -59,7 +59,7 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToList())
 				if (!(c.wait is WaitForEndOfFrame) && Ready(c)) Advance(c);
 			foreach (Timer t in invokes.Where(t => t.due <= Time.timeAsDouble + Epsilon).ToList())
-				if (invokes.Remove(t) && t.owner) Call(t.owner, t.method, null);
+				if (invokes.Remove(t) && t.owner) Invoke(t.owner, t.method, null, true);
 			Animator.UpdateIK();
 			Broadcast("LateUpdate");
 			GUI.BeginPass();
@@ -112,7 +112,7 @@ namespace UnityEngine
 		internal static object Invoke(Component target, string name, object arg, bool startRoutine)
 		{
 			MethodInfo m = Method(target.GetType(), name);
-			if (m == null) { Debug.LogError("Method " + name + " not found on " + target.GetType().Name); return null; }
+			if (m == null) { Debug.LogError("A method called by name could not be found on " + target.GetType().Name); return null; }
 			ParameterInfo[] ps = m.GetParameters();
 			object[] args = ps.Select((p, i) => i == 0 && arg != null ? arg : (p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null)).ToArray();
 			try

@@ -104,9 +104,11 @@ namespace RootMotion.Demos
 
 		protected virtual void Start() { animator = GetComponent<Animator>(); }
 
-		// Turns the character to face faceDirection on the ground plane.
+		// Moves the character along moveInput at 1 unit a second, as its root motion would, and turns it to face
+		// faceDirection on the ground plane.
 		public virtual void Move(Vector3 moveInput, bool isMoving, Vector3 faceDirection, Vector3 aimTarget)
 		{
+			if (isMoving) transform.position += moveInput * Time.deltaTime;
 			Vector3 flat = new Vector3(faceDirection.x, 0f, faceDirection.z);
 			if (flat != Vector3.zero) transform.rotation = Quaternion.LookRotation(flat);
 		}

@@ -1,13 +1,16 @@
-// Stand-in for the Heyzap SDK's HZVideoAd: fetch makes a video ad available for a tag, show uses it up.
+// Stand-in for the Heyzap SDK's HZVideoAd: fetch makes a video ad available for a tag, show uses it up
+// and counts it for the host.
 using System.Collections.Generic;
 
 public static class HZVideoAd
 {
 	static readonly HashSet<string> fetched = new HashSet<string>();
 
-	static HZVideoAd() { UnityEngine.Host.Resetting += fetched.Clear; }
+	internal static int shown;
+
+	static HZVideoAd() { UnityEngine.Host.Resetting += () => { fetched.Clear(); shown = 0; }; }
 
 	public static void fetch(string tag) { fetched.Add(tag); }
 	public static bool isAvailable(string tag) { return fetched.Contains(tag); }
-	public static void show(string tag) { fetched.Remove(tag); }
+	public static void show(string tag) { if (fetched.Remove(tag)) shown++; }
 }
