@@ -170,12 +170,15 @@ public class RaceTests : PlayerTest
 	{
 		GameObject car = new GameObject(name, typeof(AudioSource));
 		car.transform.position = new Vector3(x, 0, 0);
+		Transform model = new GameObject("X").transform;
+		model.parent = car.transform;
+		model.localPosition = Vector3.zero;
 		string[] parts = { StringTable.GetString200(), StringTable.GetString201(), StringTable.GetString202(), StringTable.GetString203(), StringTable.GetString204() };
 		Vector3[] at = { Vector3.up, Vector3.forward, Vector3.back, Vector3.right * 1.5f, Vector3.left * 1.5f };
 		for (int i = 0; i < parts.Length; i++)
 		{
 			Transform part = Make<ParticleSystem>(parts[i]).transform;
-			part.parent = car.transform;
+			part.parent = model;
 			part.localPosition = at[i];
 		}
 		DragCar drag = car.AddComponent<DragCar>();
@@ -197,7 +200,7 @@ public class RaceTests : PlayerTest
 		Host.Run(1.5f);
 		Assert.Equal(300f, player.GearSpeeds[4], 2);
 		Assert.Equal(25.714f, player.GearSpeeds[0], 2);
-		Assert.True(player.WheelieAngle > 30 && player.FrontWheel.GetComponent<ParticleSystem>().isPlaying);
+		Assert.True(player.WheelieAngle > 30 && player.WheelieAngle < 300 && player.FrontWheel.GetComponent<ParticleSystem>().isPlaying);
 		Assert.False(rival.FrontWheel.GetComponent<ParticleSystem>().isPlaying);
 		Assert.True(Vector3.Angle(player.transform.right, Vector3.right) > 0.5f);
 		DragCar.IsFrozen = true;

@@ -61,6 +61,9 @@ public class TrafficTests : PlayerTest
 		Assert.Equal(speed / 125, body.drag, 3);
 		Host.Step();
 		Assert.InRange(Vector3.Angle(Vector3.forward, tyre.transform.forward), 100f, 140f);
+		body.isKinematic = true;
+		Host.Run(0.5f);
+		Assert.Equal(1, car.GearIndex);
 		car.PlayExhaust();
 		Assert.True(car.ExhaustParticles[0].isPlaying);
 		TSSimpleCar visual = SimpleCar(20, true, out TSTrafficAI driver);
