@@ -10,7 +10,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f, farClipPlane = 1000f;
+		internal float nearClipPlane = 0.3f, farClipPlane = 1000f;
 		public Color backgroundColor;
 		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
 		public DepthTextureMode depthTextureMode;
