@@ -1,9 +1,7 @@
 // Stand-in for the Unity engine: the base of every engine object, with Unity's null semantics for destroyed objects.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {

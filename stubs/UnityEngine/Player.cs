@@ -46,7 +46,8 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.timeAsDouble += deltaTime;
 			Time.deltaTime = deltaTime;
-			foreach (MonoBehaviour b in Live()) if (!b.started) { b.started = true; Call(b, "Start", null); }
+			foreach (MonoBehaviour b in Live())
+				if (!b.started && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start", null); }
 			while (fixedTime + Time.fixedDeltaTime <= Time.timeAsDouble + Epsilon)
 			{
 				fixedTime += Time.fixedDeltaTime;
