@@ -86,6 +86,7 @@ public class EdyOrbitHelper : MonoBehaviour, IBeginDragHandler, IDragHandler, IE
         // Zeroing here stops the camera if Update has not yet run since the last drag event.
         horizontalVirtualAxis.Update(0);
         verticalVirtualAxis.Update(0);
+        h = v = 0;
         IsDragging = false;
     }
 }

@@ -122,7 +122,9 @@ public class InputUiTests : PlayerTest
 		helper.OnDrag(At(120, 95));
 		Host.Step();
 		Assert.Equal(-0.5f, CrossPlatformInputManager.GetAxis(StringTable.GetString78()));
-		helper.OnEndDrag(At(120, 95));
+		helper.OnDrag(At(110, 95));
+		helper.OnEndDrag(At(110, 95));
+		Host.Step();
 		Assert.False(EdyOrbitHelper.IsDragging);
 		Assert.Equal(0f, CrossPlatformInputManager.GetAxis(StringTable.GetString78()));
 		Assert.Equal(0f, CrossPlatformInputManager.GetAxis(StringTable.GetString79()));
