@@ -303,4 +303,19 @@ public class CoreJobsTests : PlayerTest
 		Assert.Equal(0, controller.GetCurrentIndex());
 		Assert.Equal(new[] { true, false, false }, controller.Weapons.Select(w => w.activeSelf));
 	}
+
+	[Fact]
+	public void A22_TheStartRunsTheSceneAndPrintsWhatTheScriptsComputed()
+	{
+		var output = new System.IO.StringWriter();
+		System.IO.TextWriter console = System.Console.Out;
+		System.Console.SetOut(output);
+		try { System.Reflection.Assembly.Load("Example").EntryPoint.Invoke(null, null); }
+		finally { System.Console.SetOut(console); }
+		string[] lines = output.ToString().Split('\n', System.StringSplitOptions.RemoveEmptyEntries);
+		Assert.Equal(4, lines.Length);
+		Assert.EndsWith("rocks 2 tank hitpoints 60", lines[0].Trim());
+		Assert.EndsWith("rocks 4 tank hitpoints -20", lines[2].Trim());
+		Assert.Equal("explosions: 1", lines[3].Trim());
+	}
 }
