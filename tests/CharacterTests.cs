@@ -147,7 +147,7 @@ public class CharacterTests : PlayerTest
 		p.BodyTarget.rotation = Quaternion.Euler(0, 90, 0);
 		p.ApplyPose(ik);
 		Near(p.BodyTarget.position, ik.transform.position);
-		Assert.True(p.BodyTarget.rotation == ik.transform.rotation);
+		Near(p.BodyTarget.rotation, ik.transform.rotation);
 		IKSolverFullBodyBiped s = ik.solver;
 		Assert.Same(p.BodyTarget, s.bodyEffector.target);
 		Assert.Same(p.LeftFootTarget, s.leftFootEffector.target);
@@ -285,8 +285,8 @@ public class CharacterTests : PlayerTest
 		left.references.leftThigh.rotation = Quaternion.Euler(0, 90, 0);
 		right.references.rightFoot.rotation = Quaternion.Euler(0, 0, 45);
 		left.solver.Update();
-		Assert.True(Quaternion.Euler(20, 0, 0) == left.references.leftThigh.rotation);
-		Assert.True(Quaternion.identity == right.references.rightFoot.rotation);
+		Near(Quaternion.Euler(20, 0, 0), left.references.leftThigh.rotation);
+		Near(Quaternion.identity, right.references.rightFoot.rotation);
 		Object.Destroy(g);
 		Host.Step();
 		Assert.True(secondaries[0].enabled && secondaries[1].enabled);

@@ -163,7 +163,7 @@ public class GarageTests : PlayerTest
 		int[] chosen = { 2, 1, 0 };
 		for (int i = 0; i < 3; i++)
 			for (int m = 0; m < bodies[i].sharedMaterials.Length; m++)
-				Assert.Equal(m == chosen[i], bodies[i].sharedMaterials[m].color == Color.red);
+				Assert.Equal(m == chosen[i], bodies[i].sharedMaterials[m].color.Equals(Color.red));
 	}
 
 	[Fact]

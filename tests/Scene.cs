@@ -22,4 +22,10 @@ public abstract class PlayerTest : System.IDisposable
 	{
 		Assert.True(Vector3.Distance(expected, actual) < tolerance, "expected " + expected + " but was " + actual);
 	}
+
+	protected static void Near(Quaternion expected, Quaternion actual)
+	{
+		Near(expected * Vector3.forward, actual * Vector3.forward);
+		Near(expected * Vector3.up, actual * Vector3.up);
+	}
 }

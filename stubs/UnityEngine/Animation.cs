@@ -91,16 +91,16 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Keyframe
+	internal struct Keyframe
 	{
 		internal float time, value;
-		public Keyframe(float time, float value) { this.time = time; this.value = value; }
+		internal Keyframe(float time, float value) { this.time = time; this.value = value; }
 	}
 
 	public class AnimationCurve
 	{
 		readonly Keyframe[] keys;
-		public AnimationCurve(params Keyframe[] keys) { this.keys = keys.OrderBy(k => k.time).ToArray(); }
+		internal AnimationCurve(params Keyframe[] keys) { this.keys = keys.OrderBy(k => k.time).ToArray(); }
 
 		public float Evaluate(float time)
 		{

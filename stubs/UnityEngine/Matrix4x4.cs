@@ -83,13 +83,6 @@ namespace UnityEngine
 			return r;
 		}
 
-		internal Vector3 MultiplyPoint(Vector3 p)
-		{
-			Vector3 v = MultiplyPoint3x4(p);
-			float w = this[3, 0] * p.x + this[3, 1] * p.y + this[3, 2] * p.z + this[3, 3];
-			return w == 0f ? v : v / w;
-		}
-
 		internal Vector3 MultiplyPoint3x4(Vector3 p) => MultiplyVector(p) + new Vector3(this[0, 3], this[1, 3], this[2, 3]);
 
 		internal Vector3 MultiplyVector(Vector3 v) => new Vector3(

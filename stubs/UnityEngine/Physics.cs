@@ -18,7 +18,7 @@ namespace UnityEngine
 		public Vector3 centerOfMass { get; set; }
 		public float mass { get; set; } = 1f;
 		public float drag { get; set; }
-		public bool useGravity { get; set; } = true;
+		internal bool useGravity { get; set; } = true;
 		public bool isKinematic { get; set; }
 		public bool freezeRotation { get; set; }
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }

@@ -102,8 +102,6 @@ namespace UnityEngine
 	{
 		internal readonly Type[] types;
 		public RequireComponent(Type type) { types = new[] { type }; }
-		public RequireComponent(Type type, Type type2) { types = new[] { type, type2 }; }
-		public RequireComponent(Type type, Type type2, Type type3) { types = new[] { type, type2, type3 }; }
 	}
 	public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
 	public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
