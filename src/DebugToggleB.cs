@@ -18,6 +18,8 @@ public class DebugToggleB : MonoBehaviour
     internal static bool SharedFlagC;
 	void Start ()
 	 {
+	  SharedFlagB = FlagB;
+	  SharedFlagC = FlagC;
 	 }
 
     void FixedUpdate ()

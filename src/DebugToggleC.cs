@@ -30,6 +30,14 @@ public class DebugToggleC : MonoBehaviour
     internal static bool SharedFlagL;
 	void Start ()
 	 {
+	  SharedFlagE = FlagE;
+	  SharedFlagF = FlagF;
+	  SharedFlagG = FlagG;
+	  SharedFlagH = FlagH;
+	  SharedFlagI = FlagI;
+	  SharedFlagJ = FlagJ;
+	  SharedFlagK = FlagK;
+	  SharedFlagL = FlagL;
 	 }
 
     void FixedUpdate ()
