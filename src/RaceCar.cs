@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Drives toward waypointManager.Nodes[nextPointIndex], advancing the index with no wrap or bounds
-/// check past the last node.
+/// Drives toward waypointManager.Nodes[nextPointIndex] round the circuit: after the last node the
+/// next one is node 0.
 /// </summary>
 public class RaceCar : MonoBehaviour
 {
@@ -43,7 +43,7 @@ public class RaceCar : MonoBehaviour
         if ((!attack) && (angle > 70f))
         {
             attack = true;
-            nextPointIndex++;
+            nextPointIndex = (nextPointIndex + 1) % waypointManager.Nodes.Length;
             driveVector = waypointManager.Nodes[nextPointIndex].Position - transform.position;
             angle = Vector3.Angle(transform.forward, driveVector);
         }
@@ -67,7 +67,7 @@ public class RaceCar : MonoBehaviour
         if (Vector3.Distance(currentNode.Position, transform.position) < 10f)
         {
             attack = false;
-            nextPointIndex++;
+            nextPointIndex = (nextPointIndex + 1) % waypointManager.Nodes.Length;
 
         }
     }
