@@ -135,9 +135,9 @@ public class objeileri : MonoBehaviour {
                 Vector3 p = tiles[WrapIndex(TileIndex - 1, tiles)].position;
                 p.x = tiles[TileIndex].position.x - tileWidth;
                 tiles[WrapIndex(TileIndex - 1, tiles)].position = p;
-                tiles[WrapIndex(TileIndex - 1 - 1, tiles)].GetComponent<isiklar>().SetLightsEnabled(false);
+                tiles[WrapTileIndex(TileIndex + 1)].GetComponent<isiklar>().SetLightsEnabled(false);
                 TileIndex = WrapIndex(TileIndex - 1, tiles);
-                tiles[WrapTileIndex(TileIndex - 1)].GetComponent<isiklar>().SetLightsEnabled(true);
+                tiles[WrapTileIndex(TileIndex + 1)].GetComponent<isiklar>().SetLightsEnabled(true);
 
             }
 
