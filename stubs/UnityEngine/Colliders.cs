@@ -90,7 +90,7 @@ namespace UnityEngine
 			Rigidbody body = attachedRigidbody;
 			Vector3 v = body ? body.GetPointVelocity(transform.position) : Vector3.zero;
 			rpm = Vector3.Dot(v, steered * Vector3.forward) / (2f * Mathf.PI * radius) * 60f;
-			slip = v.sqrMagnitude > 0f ? Vector3.Dot(v, steered * Vector3.right) / v.magnitude : 0f;
+			slip = Vector3.Dot(v, steered * Vector3.right);
 		}
 
 		public bool GetGroundHit(out WheelHit hit)
