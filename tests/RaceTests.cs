@@ -164,6 +164,7 @@ public class RaceTests : PlayerTest
 		Host.Step();
 		Assert.Equal(10f, tiles[1].position.x, 3);
 		Assert.Equal(1, road.TileIndex);
+		Assert.Equal(new[] { 2 }, Lit());
 	}
 
 	static DragCar DragCarAt(string name, float x, bool isPlayer)

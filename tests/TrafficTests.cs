@@ -39,6 +39,7 @@ public class TrafficTests : PlayerTest
 		tyre.transform.parent = car.RearWheelColliders[0].transform;
 		tyre.transform.localPosition = Vector3.zero;
 		tyre.AddComponent<TSSimpleCar_Wheel>().SuspensionCollider = car.RearWheelColliders[0];
+		tyre.GetComponent<TSSimpleCar_Wheel>().SkidMarkPrefab = Host.Prefab("Skid");
 		tyre.SetActive(true);
 		Host.Step();
 		Assert.False(brake.enabled || car.LeftIndicator.activeSelf);
@@ -64,6 +65,10 @@ public class TrafficTests : PlayerTest
 		body.isKinematic = true;
 		Host.Run(0.5f);
 		Assert.Equal(1, car.GearIndex);
+		Assert.Null(GameObject.Find("Skid(Clone)"));
+		body.velocity = new Vector3(3, 0, 0);
+		Host.Step();
+		Assert.NotNull(GameObject.Find("Skid(Clone)"));
 		car.PlayExhaust();
 		Assert.True(car.ExhaustParticles[0].isPlaying);
 		TSSimpleCar visual = SimpleCar(20, true, out TSTrafficAI driver);

@@ -143,6 +143,11 @@ public class VehicleTests : PlayerTest
 		Host.Step();
 		Assert.Equal(0f, body.drag);
 		Assert.True(car.steerInput > 0.9f);
+		foreach (Vector3 at in new[] { new Vector3(15, 0, 35), new Vector3(30, 0, 45) }) { body.transform.position = at; Host.Step(); }
+		Assert.Equal(-30f / Mathf.Sqrt(1525), car.steerInput, 3);
+		foreach (Vector3 at in new[] { new Vector3(0, 0, 35), new Vector3(15, 0, 35), new Vector3(30, 0, 35), new Vector3(10, 0, 0) }) { body.transform.position = at; Host.Step(); }
+		Assert.Equal(-10f / Mathf.Sqrt(500), car.steerInput, 3);
+		Assert.Empty(Host.Logs);
 	}
 
 	[Fact]
@@ -269,10 +274,9 @@ public class VehicleTests : PlayerTest
 		car.player = true;
 		car.SpeedMustiply = 40;
 		control.RevSpeed = 50;
-		(DebugToggleB.SharedFlagB, DebugToggleB.SharedFlagC) = (true, false);
+		(car.GetComponent<DebugToggleB>().FlagB, car.GetComponent<DebugToggleB>().FlagC) = (true, false);
 		control.decelerateAction = true;
 		Host.Step();
-		DebugToggleB.SharedFlagB = false;
 		Assert.True(car.AI);
 		Assert.False(car.player);
 		Assert.Equal(2000f, control.curRPM);
@@ -286,9 +290,9 @@ public class VehicleTests : PlayerTest
 	{
 		CarController car = Car(typeof(DebugToggleC));
 		VehiclePhysics.VehicleController control = car.GetComponent<VehiclePhysics.VehicleController>();
+		DebugToggleC toggle = car.GetComponent<DebugToggleC>();
 		car.AI = true;
-		(DebugToggleC.SharedFlagE, DebugToggleC.SharedFlagF, DebugToggleC.SharedFlagG, DebugToggleC.SharedFlagH) = (true, false, true, false);
-		(DebugToggleC.SharedFlagI, DebugToggleC.SharedFlagJ, DebugToggleC.SharedFlagK, DebugToggleC.SharedFlagL) = (true, true, true, false);
+		(toggle.FlagE, toggle.FlagF, toggle.FlagG, toggle.FlagH, toggle.FlagI, toggle.FlagJ) = (true, false, true, false, true, true);
 		Host.Step();
 		Assert.False(car.AI);
 		Assert.True(car.player);
@@ -297,11 +301,11 @@ public class VehicleTests : PlayerTest
 		float[] steer = new float[3];
 		for (int i = 0; i < 3; i++)
 		{
-			(DebugToggleC.SharedFlagK, DebugToggleC.SharedFlagL) = (i < 2, i > 0);
+			toggle = Car(typeof(DebugToggleC)).GetComponent<DebugToggleC>();
+			(toggle.FlagK, toggle.FlagL) = (i < 2, i > 0);
 			Host.Step();
 			steer[i] = control.horizontal;
 		}
-		(DebugToggleC.SharedFlagE, DebugToggleC.SharedFlagG, DebugToggleC.SharedFlagI, DebugToggleC.SharedFlagJ, DebugToggleC.SharedFlagL) = (false, false, false, false, false);
 		Assert.Equal(new[] { 1f, 0f, -1f }, steer);
 	}
 
@@ -426,10 +430,14 @@ public class VehicleTests : PlayerTest
 		Near(new Vector3(0.1375f, 0.02f, 1), mesh.vertices[3]);
 		Assert.NotNull(wheel.GetComponent<WheelSkidmarks>());
 		WheelCollider late = Part(body, "LateWheel").gameObject.AddComponent<WheelCollider>();
-		body.velocity = new Vector3(5, 0, 0);
+		body.velocity = new Vector3(0.4f, 0, 0);
+		Host.Run(0.1f);
+		Assert.Equal(4, mesh.vertices.Length);
+		body.velocity = new Vector3(3, 0, 4);
 		Host.Run(0.1f);
 		Assert.Null(late.GetComponent<WheelSkidmarks>());
 		Assert.True(mesh.vertices.Length > 4);
+		Assert.Equal(1f, mesh.colors.Last().a);
 		Assert.Equal(0.02f, mesh.vertices.Last().y, 3);
 		body.velocity = new Vector3(0, 0, 5);
 		Host.Step();
