@@ -274,7 +274,8 @@ public class VehicleTests : PlayerTest
 		car.player = true;
 		car.SpeedMustiply = 40;
 		control.RevSpeed = 50;
-		(car.GetComponent<DebugToggleB>().FlagB, car.GetComponent<DebugToggleB>().FlagC) = (true, false);
+		DebugToggleB toggle = car.GetComponent<DebugToggleB>();
+		(toggle.FlagB, toggle.FlagC) = (true, false);
 		control.decelerateAction = true;
 		Host.Step();
 		Assert.True(car.AI);
