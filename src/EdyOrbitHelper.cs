@@ -74,8 +74,8 @@ public class EdyOrbitHelper : MonoBehaviour, IBeginDragHandler, IDragHandler, IE
         {
             // Only the sign of the movement is used, so speed depends on event rate rather than
             // swipe distance; no movement gives zero.
-            h = Mathf.Sign(eventData.position.x - firstPressPos.x) * virtualSwipeSens;
-            v = Mathf.Sign(eventData.position.y - firstPressPos.y) * virtualSwipeSens;
+            h = eventData.position.x == firstPressPos.x ? 0 : Mathf.Sign(eventData.position.x - firstPressPos.x) * virtualSwipeSens;
+            v = eventData.position.y == firstPressPos.y ? 0 : Mathf.Sign(eventData.position.y - firstPressPos.y) * virtualSwipeSens;
             // Movement is measured from the previous event, not from the drag start.
             firstPressPos = eventData.position;
         }

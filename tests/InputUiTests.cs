@@ -119,9 +119,14 @@ public class InputUiTests : PlayerTest
 		Assert.Equal(-0.5f, CrossPlatformInputManager.GetAxis(StringTable.GetString79()));
 		Host.Step();
 		Assert.Equal(0f, CrossPlatformInputManager.GetAxis(StringTable.GetString78()));
-		helper.OnDrag(At(120, 95));
+		helper.OnDrag(At(120, 90));
 		Host.Step();
 		Assert.Equal(-0.5f, CrossPlatformInputManager.GetAxis(StringTable.GetString78()));
+		Assert.Equal(0f, CrossPlatformInputManager.GetAxis(StringTable.GetString79()));
+		helper.OnDrag(At(120, 95));
+		Host.Step();
+		Assert.Equal(0f, CrossPlatformInputManager.GetAxis(StringTable.GetString78()));
+		Assert.Equal(0.5f, CrossPlatformInputManager.GetAxis(StringTable.GetString79()));
 		helper.OnDrag(At(110, 95));
 		helper.OnEndDrag(At(110, 95));
 		Host.Step();
