@@ -164,7 +164,7 @@ public class Buoyancy : MonoBehaviour
                         // Stored in local space so the points move with the body.
                         Vector3 point = transform.InverseTransformPoint(new Vector3(x, y, z));
 
-                        if (IsWithinMesh(meshCollider, point))
+                        if (IsWithinMesh(meshCollider, new Vector3(x, y, z)))
                         {
                             points.Add(point);
                         }
@@ -175,7 +175,7 @@ public class Buoyancy : MonoBehaviour
             // Fall back to the bounds center when no point lies inside the mesh.
             if (points.Count == 0)
             {
-                points.Add(bounds.center);
+                points.Add(transform.InverseTransformPoint(bounds.center));
             }
 
             meshCollider.convex = convex;

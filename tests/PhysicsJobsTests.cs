@@ -95,6 +95,13 @@ public class PhysicsJobsTests : PlayerTest
 		Host.Step();
 		Assert.Equal(-100f, b.WaterHeight);
 		Assert.Equal(0.7722f, body.velocity.y, 3);
+		water.Height = 10;
+		Buoyancy buoy = Make<Buoyancy>("Buoy");
+		(buoy.UseMeshSampling, buoy.SamplesPerAxis, buoy.transform.localScale) = (true, 3, Vector3.one * 0.5f);
+		Host.Step();
+		Gizmos.drawn.Clear();
+		buoy.SendMessage("OnDrawGizmos");
+		Assert.Equal(16, Gizmos.drawn.Count(d => d.StartsWith("line")));
 	}
 
 	[Fact]
