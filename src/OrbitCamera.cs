@@ -122,7 +122,7 @@ public class OrbitCamera : MonoBehaviour
 			RaycastHit hit;
 			// Applied after the clamp, so Distance can drop below MinDistance for this frame.
 			if (Physics.Linecast (TargetTransform.position, transform.position, out hit)) {
-				Distance -= hit.distance;
+				Distance = hit.distance;
 			}
 			Vector3 negDistance = new Vector3 (0.0f, 0.0f, -Distance);
 			Vector3 position = rotation * negDistance + TargetTransform.position;

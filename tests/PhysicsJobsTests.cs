@@ -357,7 +357,7 @@ public class PhysicsJobsTests : PlayerTest
 		Host.SetAxis(StringTable.GetString80(), -1);
 		Host.Step();
 		Assert.Equal(3f, orbit.transform.eulerAngles.y, 2);
-		Near(Quaternion.Euler(0, 3, 0) * new Vector3(0, 0, -2.25f), orbit.transform.position);
+		Near(Quaternion.Euler(0, 3, 0) * new Vector3(0, 0, -0.75f), orbit.transform.position);
 		wall.enabled = false;
 		Host.SetMouseButton(0, false);
 		Host.SetAxis(StringTable.GetString78(), 0);
