@@ -49,7 +49,7 @@ public class CarController: MonoBehaviour {
     void Start() {
         GetComponent<Rigidbody>().centerOfMass = CenterOfMassPoint.localPosition;
         BodyColor = BodyRenderers[0].GetComponent<Renderer>().material.GetColor(StringTable.GetString170());
-        origRot = SteeringPivot.transform.rotation;
+        origRot = SteeringPivot.transform.localRotation;
         ViewModeIndicator.SetActive(false);
     }
 
@@ -82,9 +82,9 @@ public class CarController: MonoBehaviour {
         if (CrossPlatformInputManager.GetAxis(StringTable.GetString109()) < 0.0f && currentSpeed > 20.0f) {
             MotorForce = 0;
         }
-        // Drag grows with the square of speed: with 0.2 and 50 km/h it removes 500 from the
-        // torque, and can push it negative.
-        MotorForce = MotorForce - DragForce;
+        // Drag grows with the square of speed and works against the motion: with 0.2 and 50 km/h
+        // going forward it removes 500 from the torque, and can push it negative.
+        MotorForce = MotorForce - DragForce * Mathf.Sign(Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward));
         RearLeftWheel.motorTorque = MotorForce;
         RearRightWheel.motorTorque = MotorForce;
         ApplyBraking();

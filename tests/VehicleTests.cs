@@ -346,7 +346,8 @@ public class VehicleTests : PlayerTest
 	{
 		CarController car = Car();
 		Rigidbody body = car.GetComponent<Rigidbody>();
-		body.velocity = new Vector3(0, 0, 10);
+		body.transform.rotation = Quaternion.Euler(0, 90, 0);
+		body.velocity = new Vector3(10, 0, 0);
 		CrossPlatformInputManager.SetAxis(StringTable.GetString109(), 1);
 		CrossPlatformInputManager.SetAxis(StringTable.GetString98(), 1);
 		Host.Run(0.1f);
