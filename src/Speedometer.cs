@@ -24,7 +24,6 @@ public class Speedometer : MonoBehaviour {
 	void Start () {
 		rectTransform = GetComponent<RectTransform> ();
 		player=FindObjectOfType<VehicleManage>();
-		if(!player)
 		traffic=FindObjectOfType<GTAManager>();
 		q = rectTransform.localRotation;
 

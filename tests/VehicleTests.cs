@@ -236,6 +236,9 @@ public class VehicleTests : PlayerTest
 		Assert.Equal("2", kmh.GearText.text);
 		Assert.Equal(Color.green, kmh.GearText.color);
 		Assert.Equal(0f, Mathf.DeltaAngle(0, kmh.transform.localEulerAngles.z), 1);
+		Object.Destroy(car.gameObject);
+		Host.Run(0.1f);
+		Assert.Equal("-18", kmh.SpeedText.text);
 		Object.Destroy(manage.gameObject);
 		Object.Destroy(kmh.gameObject);
 		Host.Step();
