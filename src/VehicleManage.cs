@@ -40,7 +40,8 @@ public class VehicleManage : MonoBehaviour {
 		fixedCam = FindObjectOfType<FixedCam>();
 
 		// The follow view is the starting view; the fixed view starts hidden.
-		autoCam.gameObject.SetActive(true);
+		if(autoCam)
+			autoCam.gameObject.SetActive(true);
 
 		if(fixedCam)
 			fixedCam.gameObject.SetActive(false);
@@ -77,7 +78,8 @@ public class VehicleManage : MonoBehaviour {
 		if(id < vehicles.Length && id >= 0)
 			activeVehicle = vehicles[id];
 
-		activeVehicle.GetComponent<EVP.VehicleStandardInput>().active = true;
+		if(activeVehicle && activeVehicle.GetComponent<EVP.VehicleStandardInput>())
+			activeVehicle.GetComponent<EVP.VehicleStandardInput>().active = true;
 	}
 
 	void Update ()
@@ -92,13 +94,17 @@ public class VehicleManage : MonoBehaviour {
 			{
 				if(cameraView == 0)
 				{
-					autoCam.gameObject.SetActive(true);
-					fixedCam.gameObject.SetActive(false);
+					if(autoCam)
+						autoCam.gameObject.SetActive(true);
+					if(fixedCam)
+						fixedCam.gameObject.SetActive(false);
 					break;
 				}
-				else if(cameraView-1 < activeVehicle.GetComponent<EVP.VehicleViewConfig>().fixedpositions.Length)
+				else if(fixedCam && activeVehicle && activeVehicle.GetComponent<EVP.VehicleViewConfig>()
+					&& cameraView-1 < activeVehicle.GetComponent<EVP.VehicleViewConfig>().fixedpositions.Length)
 				{
-					autoCam.gameObject.SetActive(false);
+					if(autoCam)
+						autoCam.gameObject.SetActive(false);
 					fixedCam.gameObject.SetActive(true);
 					fixedCam.target = activeVehicle.GetComponent<EVP.VehicleViewConfig>().fixedpositions[cameraView-1];
 					break;

@@ -169,6 +169,20 @@ public class VehicleTests : PlayerTest
 			Assert.Equal(spot == null, chase.gameObject.activeSelf);
 			if (spot) Assert.Same(spot, fixedCam.target);
 		}
+		Object.Destroy(manage.gameObject);
+		Object.Destroy(fixedCam.gameObject);
+		Host.Step();
+		manage = Make<VehicleManage>("Vehicles");
+		Press(StringTable.GetString171());
+		Assert.True(chase.gameObject.activeSelf);
+		Object.Destroy(manage.gameObject);
+		Object.Destroy(chase.gameObject);
+		Object.Destroy(car.GetComponent<VehicleViewConfig>());
+		fixedCam = Make<FixedCam>("FixedCam");
+		Host.Step();
+		Make<VehicleManage>("Vehicles");
+		Assert.False(fixedCam.gameObject.activeSelf);
+		Press(StringTable.GetString171());
 	}
 
 	[Fact]
