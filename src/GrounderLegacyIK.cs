@@ -31,24 +31,29 @@ public class GrounderLegacyIK : Grounder
 		private float startPelvisHeight;
 		private float raisedHeight;
 		/// <summary>
-		/// PrimaryIKs needs at least two entries, and [0] and [1] must both be non-null. Initiate
-		/// also indexes SecondaryIKs [0] and [1].
+		/// PrimaryIKs needs at least two entries, and [0] and [1] must both be FullBodyBipedIK. Initiate
+		/// also indexes SecondaryIKs [0] and [1], so both must be non-null too.
 		/// </summary>
 		private bool IsReadyToInitiate()
 		{
-				if(PrimaryIKs == null)
+				if(PrimaryIKs == null || PrimaryIKs.Length < 2)
 				{
 						LogWarning("Other FBBIK reference not provided.");
 						return false;
 				}
 				for(int i = 0; i < 2; i++)
 				{
-						bool isMissing = PrimaryIKs[i] == null;
+						bool isMissing = !(PrimaryIKs[i] is FullBodyBipedIK);
 						if(isMissing)
 						{
 								LogWarning("OtherFBBIK reference [" + i + "] not provided.");
 								return false;
 						}
+				}
+				if(SecondaryIKs == null || SecondaryIKs.Length < 2 || SecondaryIKs[0] == null || SecondaryIKs[1] == null)
+				{
+						LogWarning("Secondary IK references not provided.");
+						return false;
 				}
 				return true;
 		}
@@ -204,9 +209,9 @@ public class GrounderLegacyIK : Grounder
 		}
 		private void OnDestroy()
 		{
-				if(this == null) return;
-				// Warns when exactly one of the two layers resolved to a positive index.
-				if(playerLayer > 0 ^ mapLayer > 0)
+				if(this == null || !initiated) return;
+				// Warns when either of the two layers did not resolve to a positive index.
+				if(playerLayer <= 0 || mapLayer <= 0)
 				{
 						LogWarning("Did you forget to add the required Layers? Please see the 'Mixamo Setup' link below.");
 				}

@@ -277,7 +277,16 @@ public class CharacterTests : PlayerTest
 		FullBodyBipedIK left = Rig("Left"), right = Rig("Right");
 		left.references.leftThigh.rotation = Quaternion.Euler(20, 0, 0);
 		IK[] secondaries = { Make<FullBodyBipedIK>("S0"), Make<FullBodyBipedIK>("S1") };
+		g.PrimaryIKs = new IK[] { left, Make<AimIK>("Aim") };
+		g.SecondaryIKs = secondaries;
+		Host.Step();
+		Assert.Contains("Warning: OtherFBBIK reference [1] not provided.", Host.Logs);
 		g.PrimaryIKs = new IK[] { left, right };
+		g.SecondaryIKs = new IK[1];
+		Host.Step();
+		Assert.Contains("Warning: Secondary IK references not provided.", Host.Logs);
+		Assert.False(g.initiated);
+		Object.Destroy(Make<GrounderLegacyIK>("Unset"));
 		g.SecondaryIKs = secondaries;
 		Host.Step();
 		Assert.True(g.initiated);
