@@ -299,7 +299,7 @@ public class TSSimpleCar : MonoBehaviour
                 {
                     sigmaRPM += RearWheelColliders[i].rpm;
                 }
-                sigmaRPM /= RearWheelColliders.Length;
+                sigmaRPM /= Mathf.Max(1, RearWheelColliders.Length);
                 // Engine RPM is the averaged rear wheel RPM times the current gear ratio.
                 engineRpm = sigmaRPM * GearRatios[GearIndex];
                 ShiftGears();

@@ -77,7 +77,7 @@ public class TSSimpleCar_Wheel : MonoBehaviour
 		}
 		else
 		{
-			currentSuspension = suspension;
+			currentSuspension = 0;
 		}
 		
 		// Ratio 1 puts the mesh at its mount; ratio 0 lowers it by the full suspension distance.

@@ -71,6 +71,12 @@ public class TrafficTests : PlayerTest
 		Assert.NotNull(GameObject.Find("Skid(Clone)"));
 		car.PlayExhaust();
 		Assert.True(car.ExhaustParticles[0].isPlaying);
+		car.transform.position += Vector3.up * 10;
+		Host.Step();
+		Near(new Vector3(0, -0.3f, 0), tyre.transform.localPosition);
+		AudioSource bare = new GameObject("Bare", typeof(Rigidbody), typeof(AudioSource), typeof(TSSimpleCar)).GetComponent<AudioSource>();
+		Host.Step();
+		Assert.Equal(0.75f, bare.pitch);
 		TSSimpleCar visual = SimpleCar(20, true, out TSTrafficAI driver);
 		visual.GetComponent<Rigidbody>().freezeRotation = true;
 		Host.Step();
