@@ -50,13 +50,15 @@ public class TrafficRacerCar : MonoBehaviour {
 
 	void FixedUpdate () {
 		// Only the z offset counts; a car more than 8 units behind the player is removed and the
-		// shared count decremented, balancing the increment in Start.
+		// shared count decremented, balancing the increment in Start. Disabling it keeps the
+		// frame's later physics steps from counting it again before the deferred destroy.
 		if((transform.position-PlayerTransform.position).z < -8){
 
 			Debug.Log(TrafficRacerManager.carCount);
 			TrafficRacerManager.carCount--;
 			Debug.Log(TrafficRacerManager.carCount);
 			Destroy(gameObject);
+			enabled = false;
 		}
 
 	}

@@ -117,6 +117,10 @@ public class RaceTests : PlayerTest
 		Host.Step();
 		Assert.True(body.velocity.z >= 15f);
 		Assert.True(body.angularVelocity.magnitude > 10f);
+		int count = TrafficRacerManager.carCount;
+		leader.transform.position = new Vector3(20, 0, 300);
+		Host.Step(0.1f);
+		Assert.Equal(count - 1, TrafficRacerManager.carCount);
 	}
 
 	[Fact]
