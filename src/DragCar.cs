@@ -116,10 +116,10 @@ public class DragCar : MonoBehaviour
             }
             else
             {
-                arabaDondurX.x = Mathf.LerpAngle(arabaDondurX.z, 0, Time.deltaTime);
+                arabaDondurX.x = Mathf.LerpAngle(arabaDondurX.x, 0, Time.deltaTime);
             }
 
-            arabaDondurX.y = Mathf.LerpAngle(arabaDondurX.z, 0, Time.deltaTime);
+            arabaDondurX.y = Mathf.LerpAngle(arabaDondurX.y, 0, Time.deltaTime);
 
             Body.localEulerAngles = arabaDondurX;
 
@@ -228,14 +228,14 @@ public class DragCar : MonoBehaviour
             {
                 mesSmoke.Play();
                 mesSmoke2.Play();
-                float sssss = Mathf.Lerp(swayAngle, swayTarget + 2, Time.deltaTime * 3);
+                float sssss = Mathf.Lerp(swayAngle, swayTarget + (swayReversed ? -2 : 2), Time.deltaTime * 3);
 
                 transform.RotateAround(arabaKonum, Vector3.up, sssss - swayAngle);
 
                 swayAngle = sssss;
                 // Reverses direction at each limit with a new random amplitude, so the waiting car
                 // wobbles irregularly about the wheel midpoint.
-                if (swayAngle >= swayTarget)
+                if (!swayReversed && swayAngle >= swayTarget)
                 {
                     swayTarget = UnityEngine.Random.Range(2, 10) * -1;
                     swayReversed = true;
