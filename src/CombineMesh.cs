@@ -17,8 +17,8 @@ public class CombineMesh : MonoBehaviour
     [ContextMenu("Combine")]
     public void CombineChildMeshes()
     {
-        // This object's own MeshFilter is collected too, and every source object is deactivated,
-        // including this object when it has a MeshFilter.
+        // This object's own MeshFilter is collected too and reused for the result, so this object
+        // is deactivated with the sources and switched back on at the end.
         MeshFilter[] meshFilters = GetComponentsInChildren<MeshFilter>();
         CombineInstance[] combine = new CombineInstance[meshFilters.Length];
 
@@ -33,8 +33,12 @@ public class CombineMesh : MonoBehaviour
 
             i++;
         }
-        transform.gameObject.AddComponent<MeshFilter>().mesh = new Mesh();
+        if (!GetComponent<MeshFilter>())
+            transform.gameObject.AddComponent<MeshFilter>();
+        transform.GetComponent<MeshFilter>().mesh = new Mesh();
         transform.GetComponent<MeshFilter>().mesh.CombineMeshes(combine);
-        gameObject.AddComponent<MeshRenderer>();
+        if (!GetComponent<MeshRenderer>())
+            gameObject.AddComponent<MeshRenderer>();
+        transform.gameObject.SetActive(true);
     }
 }

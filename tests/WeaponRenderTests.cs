@@ -135,6 +135,9 @@ public class WeaponRenderTests : PlayerTest
 		Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, mesh.triangles);
 		Assert.True(combiner.GetComponent<MeshRenderer>());
 		Assert.All(parts, p => Assert.False(p.activeSelf));
+		combiner.CombineChildMeshes();
+		Assert.True(combiner.gameObject.activeSelf);
+		Near(new Vector3(6, 0, 0), combiner.GetComponent<MeshFilter>().sharedMesh.vertices[5]);
 	}
 
 	[Fact]
