@@ -245,7 +245,7 @@ public class CandelaSSRR : MonoBehaviour
 
 	private void OnDisable()
 	{
-		Object.DestroyImmediate(replacementCamera);
+		Object.DestroyImmediate(replacementCamera.gameObject);
 		DestroyMaterial(rayTraceMaterial);
 		DestroyMaterial(applyMaterial);
 		DestroyMaterial(blurMaterial);

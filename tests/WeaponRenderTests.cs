@@ -67,6 +67,7 @@ public class WeaponRenderTests : PlayerTest
 		Material trace = Graphics.blits[0].mat;
 		ssrr.enabled = false;
 		Assert.False(helper);
+		Assert.False(helper.gameObject);
 		Assert.False(trace);
 		Assert.False(Graphics.blits[0].dest);
 	}
