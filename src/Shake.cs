@@ -19,8 +19,11 @@ public class Shake : MonoBehaviour
 
     public void StartShaking()
     {
+        // A call while a chain is running leaves that chain to carry on instead of starting a second.
+        bool shaking = shakeAllow;
         shakeAllow = true;
-        StartCoroutine(DoShake(StartAmplitude, Duration));
+        if (!shaking)
+            StartCoroutine(DoShake(StartAmplitude, Duration));
         // Drops any earlier pending stop, so a repeated call extends the shake to a full Duration
         // from now.
         CancelInvoke();
@@ -30,6 +33,7 @@ public class Shake : MonoBehaviour
     void StopShaking()
     {
         shakeAllow = false;
+        transform.localPosition = originPosition;
     }
 
     IEnumerator DoShake(float distance, float duration)
@@ -41,7 +45,7 @@ public class Shake : MonoBehaviour
         // below.
         if (shakeAllow)
         {
-            transform.localPosition += Random.insideUnitSphere * _distance;
+            transform.localPosition = originPosition + Random.insideUnitSphere * _distance;
             _distance = Mathf.Lerp(_distance, 0, Time.deltaTime);
         }
 

@@ -193,6 +193,7 @@ public class CoreJobsTests : PlayerTest
 		before = shake.transform.localPosition;
 		Host.Run(0.2f);
 		Assert.Equal(before, shake.transform.localPosition);
+		Assert.Equal(Vector3.zero, before);
 	}
 
 	[Fact]
