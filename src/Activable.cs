@@ -83,14 +83,15 @@ public class Activable : MonoBehaviour
     /// <returns></returns>
     public static Activable FindInAnyCanvas(byte number)
     {
-        // Only the first Canvas found is searched, and this throws when the scene has no Canvas.
-        foreach (Activable s in GameObject.FindObjectOfType<Canvas>().GetComponentsInChildren<Activable>(true))
-        {
-            if (s.ActivationId == number)
+        // Every active Canvas is searched in turn; with no Canvas this returns null.
+        foreach (Canvas canvas in GameObject.FindObjectsOfType<Canvas>())
+            foreach (Activable s in canvas.GetComponentsInChildren<Activable>(true))
             {
-                return s;
+                if (s.ActivationId == number)
+                {
+                    return s;
+                }
             }
-        }
 
         return null;
     }

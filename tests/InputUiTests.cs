@@ -171,6 +171,7 @@ public class InputUiTests : PlayerTest
 		Assert.Same(camera, panel.TargetCamera);
 		Assert.Same(view, Activable.FindInCanvas(canvas, 166));
 		Assert.Same(panel, Activable.FindInAnyCanvas(1));
+		Assert.Same(Panel("Menu", 2, Make<Canvas>("Other").transform), Activable.FindInAnyCanvas(2));
 		panel.SetActiveState(true);
 		Assert.True(panel.gameObject.activeSelf);
 		Assert.Equal(1, gui.refreshed);
