@@ -10,11 +10,15 @@ public class SpeedTexture : MonoBehaviour
 
 	void Start ()
 	{
-		// Reads the player's body once; if there is none, this object is destroyed.
+		// Reads the player's body once; if there is none, this object is destroyed at the end of the
+		// frame and switched off at once, so no FixedUpdate runs without a body.
 		theRigidbody =  Game.player.GetComponent<Rigidbody>();
 
 		if(!theRigidbody)
+		{
 			Destroy(gameObject);
+			enabled = false;
+		}
 
 		material = GetComponent<MeshRenderer>().material;
 	}

@@ -272,7 +272,7 @@ public class GarageTests : PlayerTest
 		Tagged("Walker");
 		SpeedTexture other = Make<SpeedTexture>("Sign2");
 		other.gameObject.AddComponent<MeshRenderer>();
-		Host.Step(0.01f); // a frame without a fixed step: FixedUpdate has no null check (reported)
+		Host.Step();
 		Assert.False(other);
 	}
 }
