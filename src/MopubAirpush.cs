@@ -19,6 +19,7 @@ public class MopubAirpush
     private static AndroidJavaRunnable fcramInter;
     private static AndroidJavaRunnable yuansheng;
     private static AndroidJavaRunnable willshowvideonow;
+    private static bool interstitialPosted;
 
     public static bool EnableRewardedFlow = false;
 
@@ -104,12 +105,13 @@ public class MopubAirpush
     /// </summary>
     public static void ShowInterstitial(string adUnitId)
     {
-        // InterstitialAd is assigned later, on the UI thread. Two calls made before that runnable
-        // runs both pass this check and each post a creation.
-        if (InterstitialAd != null)
+        // InterstitialAd is assigned later, on the UI thread, so the post itself is marked here and a
+        // second call made before that runnable runs returns too.
+        if (InterstitialAd != null || interstitialPosted)
         {
             return;
         }
+        interstitialPosted = true;
 
         // The Java ad objects are created and called inside a runnable posted to the Activity, so
         // that they run on the Android UI thread.
