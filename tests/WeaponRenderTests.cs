@@ -67,6 +67,7 @@ public class WeaponRenderTests : PlayerTest
 		Material trace = Graphics.blits[0].mat;
 		ssrr.enabled = false;
 		Assert.False(helper);
+		Assert.False(helper.gameObject);
 		Assert.False(trace);
 		Assert.False(Graphics.blits[0].dest);
 	}
@@ -135,6 +136,9 @@ public class WeaponRenderTests : PlayerTest
 		Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, mesh.triangles);
 		Assert.True(combiner.GetComponent<MeshRenderer>());
 		Assert.All(parts, p => Assert.False(p.activeSelf));
+		combiner.CombineChildMeshes();
+		Assert.True(combiner.gameObject.activeSelf);
+		Near(new Vector3(6, 0, 0), combiner.GetComponent<MeshFilter>().sharedMesh.vertices[5]);
 	}
 
 	[Fact]
