@@ -655,8 +655,9 @@ public class DriverIK : MonoBehaviour
     void Update()
     {
         // Only an instantiated clone, which Unity names with the "(Clone)" suffix, publishes the
-        // first group. The scene object named exactly "FvUnit" publishes the second group. Any
-        // other name publishes nothing and relies on values written by those two.
+        // first group. The scene object named exactly "FvUnit" publishes its secondary and tertiary
+        // animators and the second group. Any other name publishes nothing and relies on values
+        // written by those two.
         if (this.gameObject.name == "FvUnit(Clone)")
         {
             switch (this.gameObject.name) {
@@ -737,6 +738,8 @@ public class DriverIK : MonoBehaviour
             // their default or previously written values.
             switch (this.gameObject.name) {
                 case "FvUnit" : 
+                SharedSecondaryAnimator = SecondaryAnimator;
+                SharedTertiaryAnimator = TertiaryAnimator;
                 SharedQuaternaryAnimator = QuaternaryAnimator;
                 SharedQuinaryAnimator = QuinaryAnimator;
                 SharedReachLimit09 = ReachLimit09;
@@ -937,6 +940,7 @@ public class DriverIK : MonoBehaviour
         else DriverAnimator.SetBool ("collector_left", false);
         if (SharedSecondaryAnimator.GetFloat ("gas") > 0) DriverAnimator.SetBool ("driver_gas", true);
         else DriverAnimator.SetBool ("driver_gas", false);
+        if (vehicleControl.accelerateAction == true) SharedTertiaryAnimator.SetFloat ("nos", 1f); else SharedTertiaryAnimator.SetFloat ("nos", 0f);
         // Parameters are rewritten only while neither accelerate nor decelerate is held. While
         // either is held, every value below keeps what it was set to last. The operator &
         // evaluates both sides, which is harmless here because they are plain reads.
@@ -944,7 +948,6 @@ public class DriverIK : MonoBehaviour
             // Brake input drives the "gas" float, which then controls the right-foot IK in
             // OnAnimatorIK on the next pass.
             if (vehicleControl.brakeAction == true) SharedSecondaryAnimator.SetFloat ("gas", 1f); else SharedSecondaryAnimator.SetFloat ("gas", 0f);
-            if (vehicleControl.accelerateAction == true) SharedTertiaryAnimator.SetFloat ("nos", 1f); else SharedTertiaryAnimator.SetFloat ("nos", 0f);
             // Any nonzero engine speed, including a negative one, counts as accelerating.
             if (vehicleControl.curRPM != 0f) DriverAnimator.SetBool ("accelerate", true); else DriverAnimator.SetBool ("accelerate", false);
             // The absolute engine speed is mapped to bands 1000 wide. For example, 2500 or -2500
@@ -1233,7 +1236,7 @@ public class DriverIK : MonoBehaviour
                 SharedTertiaryVehicleControl = TertiaryVehicleControl;
                 break;
                 // The scene unit publishes the same first group as a clone here, unlike in Update,
-                // where it publishes the second group.
+                // where it publishes only those two animators and the second group.
                 case "FvUnit" : 
                 SharedSecondaryAnimator = SecondaryAnimator;
                 SharedTertiaryAnimator = TertiaryAnimator;

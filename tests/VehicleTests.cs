@@ -339,6 +339,10 @@ public class VehicleTests : PlayerTest
 		Assert.Equal(1f, driver.ikPositionWeight[(int)AvatarIKGoal.RightFoot]);
 		Near(ik.BoneAnchor04.position, driver.ikPosition[(int)AvatarIKGoal.RightFoot]);
 		Near(ik.BoneAnchor08.position, driver.ikPosition[(int)AvatarIKGoal.RightHand]);
+		DriverIK.SharedSecondaryAnimator = DriverIK.SharedTertiaryAnimator = null;
+		driver.gameObject.name = "FvUnit";
+		Host.Step(0.01f); // a frame without a physics step: the scene unit's Update alone
+		Assert.Empty(Host.Logs);
 	}
 
 	[Fact]
