@@ -40,7 +40,7 @@ public class WaypointManager : MonoBehaviour
         }
 
         //calculate the smoooth variables
-        for (int i = 1; i < Nodes.Length - 2; i++)
+        for (int i = 1; i < Nodes.Length - 1; i++)
         {
             //store the nodes
             WayNode prev = Nodes[i - 1];

@@ -147,6 +147,11 @@ public class VehicleTests : PlayerTest
 		Assert.Equal(-30f / Mathf.Sqrt(1525), car.steerInput, 3);
 		foreach (Vector3 at in new[] { new Vector3(0, 0, 35), new Vector3(15, 0, 35), new Vector3(30, 0, 35), new Vector3(10, 0, 0) }) { body.transform.position = at; Host.Step(); }
 		Assert.Equal(-10f / Mathf.Sqrt(500), car.steerInput, 3);
+		WaypointManager turn = Make<WaypointManager>("Turn");
+		turn.MarkerPrefab = marker;
+		foreach (float[] p in new[] { new[] { 0f, 0f }, new[] { 0f, 15f }, new[] { 0f, 30f }, new[] { 15f, 30f } }) Part(turn, "Node", p[0], 0, p[1]);
+		Host.Step();
+		Assert.Equal(1f, turn.Nodes[2].CornerSpeed, 3);
 		Assert.Empty(Host.Logs);
 	}
 
