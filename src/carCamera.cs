@@ -14,9 +14,9 @@ public class carCamera : MonoBehaviour {
     private Vector3 flatVelocity = Vector3.zero;
 	// Use this for initialization
 	void Start () {
-        // The inverted mask is what the blocking raycast uses, so layers ticked in CollisionMask
-        // are the ones ignored and the default -1 makes the ray hit nothing.
-        collisionLayersClient = ~CollisionMask;
+        // The blocking raycast hits only the layers ticked in CollisionMask; the default -1 hits
+        // every layer.
+        collisionLayersClient = CollisionMask;
 	}
 	
 	void Update () {

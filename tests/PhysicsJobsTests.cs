@@ -327,7 +327,6 @@ public class PhysicsJobsTests : PlayerTest
 		car.isKinematic = true;
 		carCamera follow = Make<Camera>("Cam").gameObject.AddComponent<carCamera>();
 		follow.CarTransform = car.transform;
-		follow.CollisionMask = ~1;
 		Host.Step();
 		Assert.Equal(52.5f, follow.GetComponent<Camera>().fieldOfView, 2);
 		Near(new Vector3(-7, 1, 0), follow.transform.position);
