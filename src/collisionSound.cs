@@ -65,10 +65,9 @@ public class collisionSound : MonoBehaviour {
 			Collider otherCollider = c.otherCollider;
 			Collider thisCollider = c.thisCollider;
 			if (otherCollider == null || otherCollider.attachedRigidbody != GetComponent<Rigidbody>()){
-				if (otherCollider.GetType() != typeof (WheelCollider) && thisCollider.GetType() != typeof (WheelCollider)){
-					// vec keeps accumulating, so the k-th counted contact adds k times the
-					// relative velocity.
-					vec+=col.relativeVelocity;
+				if (!(otherCollider is WheelCollider) && thisCollider.GetType() != typeof (WheelCollider)){
+					// Each counted contact adds the relative velocity once.
+					vec=col.relativeVelocity;
 					avgV += transform.InverseTransformDirection(vec);
 				}
 			}

@@ -313,7 +313,10 @@ public class PhysicsJobsTests : PlayerTest
 		Assert.True(audio.isPlaying);
 		Assert.Same(crash, audio.clip);
 		Assert.Equal(0.525f, audio.volume, 3);
-		sound.SendMessage("OnCollisionEnter", Crash(50, own, wall, wall));
+		sound.SendMessage("OnCollisionEnter", Crash(20, own, wall, wall));
+		Host.Run(0.2f);
+		Assert.Equal(0.65f, audio.volume, 3);
+		sound.SendMessage("OnCollisionEnter", Crash(60, own, wall, wall));
 		Host.Run(0.2f);
 		Assert.Same(heavy, audio.clip);
 		Assert.Equal(1f, audio.volume);
