@@ -63,7 +63,7 @@ public class MissileGuidance : MonoBehaviour
 		// 2500 at a 0.02 step gives a velocity of 50.
 		GetComponent<Rigidbody>().velocity=transform.forward*InitialSpeed*Time.fixedDeltaTime;
 		if(InitialSpeed<TopSpeed){
-			InitialSpeed+=Acceleration*Time.fixedDeltaTime;
+			InitialSpeed+=Acceleration*Time.deltaTime;
 		}
 
 		if(Target){

@@ -286,6 +286,11 @@ public class PhysicsJobsTests : PlayerTest
 		Assert.All(subs, s => Assert.Same(enemies[0], s.Target));
 		Assert.All(subs, s => Assert.Equal(40, s.GetComponent<Explosive>().Damage));
 		Assert.All(subs, s => Assert.Same(cam.transform, s.Seeker));
+		MissileGuidance fast = Body("Fast").gameObject.AddComponent<MissileGuidance>();
+		Host.Run(0.2f, 0.01f);
+		float speed = fast.InitialSpeed;
+		Host.Run(0.2f, 0.01f);
+		Assert.Equal(speed + 150, fast.InitialSpeed, 1);
 	}
 
 	static Collision Crash(float speed, Collider own, params Collider[] others)
