@@ -26,7 +26,7 @@ public class DebugToggleA : MonoBehaviour
 	  GetComponent<VehiclePhysics.VehicleController>().handBrakeAction = false;
 	  GetComponent<VehiclePhysics.VehicleController>().shiftAction = false;
 	  GetComponent<VehiclePhysics.VehicleController>().clutchAction = false;
-	  GetComponent<VehiclePhysics.VehicleController>().brakeAction = false;
+	  GetComponent<VehiclePhysics.VehicleController>().decelerateAction = false;
 	  // Steering and throttle axes are zeroed each physics step, so any input written elsewhere
 	  // lasts until the next step at most.
 	  GetComponent<VehiclePhysics.VehicleController>().horizontal = 0;

@@ -258,12 +258,12 @@ public class VehicleTests : PlayerTest
 	{
 		CarController car = Car(typeof(DebugToggleA));
 		VehiclePhysics.VehicleController control = car.GetComponent<VehiclePhysics.VehicleController>();
-		control.accelerateAction = control.brakeAction = control.handBrakeAction = control.shiftAction = control.clutchAction = true;
+		control.accelerateAction = control.brakeAction = control.handBrakeAction = control.shiftAction = control.clutchAction = control.decelerateAction = true;
 		control.horizontal = control.vertical = 1;
 		car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0.5f);
 		Host.Step();
 		Assert.True(car.IsBraking);
-		Assert.False(control.accelerateAction || control.brakeAction || control.handBrakeAction || control.shiftAction || control.clutchAction);
+		Assert.False(control.accelerateAction || control.brakeAction || control.handBrakeAction || control.shiftAction || control.clutchAction || control.decelerateAction);
 		Assert.Equal(0f, control.horizontal);
 		Assert.Equal(0f, control.vertical);
 		car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
