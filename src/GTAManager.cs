@@ -59,7 +59,7 @@ public class GTAManager : MonoBehaviour {
     
 	public void SetTarget(HObject p)
     { 
-        if(CurrentTarget)
+        if(CurrentTarget && CurrentTarget != p)
 		{
 			// The previous target hands control back to traffic AI and navigation before the new
 			// target takes player input.
