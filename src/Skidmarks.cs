@@ -83,8 +83,8 @@ public class Skidmarks : MonoBehaviour {
 			if (lastVert.lastIndex == -1)
 			{
 				lastVert.tangent = vert.tangent;
-				lastVert.posl = vert.pos + tbn * SectionWidth * 0.5f;
-				lastVert.posr = vert.pos - tbn * SectionWidth * 0.5f;
+				lastVert.posl = lastVert.pos + tbn * SectionWidth * 0.5f;
+				lastVert.posr = lastVert.pos - tbn * SectionWidth * 0.5f;
 			}
 		}
 		
