@@ -27,7 +27,7 @@ public class WheelSkidmarks : MonoBehaviour {
 		
 		float sidewayslip = Mathf.Abs(hit.sidewaysSlip);
 			
-		if (sidewayslip > SlipThreshold)
+		if (sidewayslip > SlipThreshold && s)
 		{
 			// The point is pushed ahead by two physics steps of velocity: 20 m/s at 0.02 s puts it
 			// 0.8 m ahead.
