@@ -293,6 +293,11 @@ public class PhysicsJobsTests : PlayerTest
 		Assert.All(subs, s => Assert.Same(enemies[0], s.Target));
 		Assert.All(subs, s => Assert.Equal(40, s.GetComponent<Explosive>().Damage));
 		Assert.All(subs, s => Assert.Same(cam.transform, s.Seeker));
+		MissileGuidance fast = Body("Fast").gameObject.AddComponent<MissileGuidance>();
+		Host.Run(0.2f, 0.01f);
+		float speed = fast.InitialSpeed;
+		Host.Run(0.2f, 0.01f);
+		Assert.Equal(speed + 150, fast.InitialSpeed, 1);
 	}
 
 	static Collision Crash(float speed, Collider own, params Collider[] others)
@@ -320,7 +325,10 @@ public class PhysicsJobsTests : PlayerTest
 		Assert.True(audio.isPlaying);
 		Assert.Same(crash, audio.clip);
 		Assert.Equal(0.525f, audio.volume, 3);
-		sound.SendMessage("OnCollisionEnter", Crash(50, own, wall, wall));
+		sound.SendMessage("OnCollisionEnter", Crash(20, own, wall, wall));
+		Host.Run(0.2f);
+		Assert.Equal(0.65f, audio.volume, 3);
+		sound.SendMessage("OnCollisionEnter", Crash(60, own, wall, wall));
 		Host.Run(0.2f);
 		Assert.Same(heavy, audio.clip);
 		Assert.Equal(1f, audio.volume);
@@ -334,7 +342,6 @@ public class PhysicsJobsTests : PlayerTest
 		car.isKinematic = true;
 		carCamera follow = Make<Camera>("Cam").gameObject.AddComponent<carCamera>();
 		follow.CarTransform = car.transform;
-		follow.CollisionMask = ~1;
 		Host.Step();
 		Assert.Equal(52.5f, follow.GetComponent<Camera>().fieldOfView, 2);
 		Near(new Vector3(-7, 1, 0), follow.transform.position);

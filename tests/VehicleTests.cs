@@ -147,6 +147,11 @@ public class VehicleTests : PlayerTest
 		Assert.Equal(-30f / Mathf.Sqrt(1525), car.steerInput, 3);
 		foreach (Vector3 at in new[] { new Vector3(0, 0, 35), new Vector3(15, 0, 35), new Vector3(30, 0, 35), new Vector3(10, 0, 0) }) { body.transform.position = at; Host.Step(); }
 		Assert.Equal(-10f / Mathf.Sqrt(500), car.steerInput, 3);
+		WaypointManager turn = Make<WaypointManager>("Turn");
+		turn.MarkerPrefab = marker;
+		foreach (float[] p in new[] { new[] { 0f, 0f }, new[] { 0f, 15f }, new[] { 0f, 30f }, new[] { 15f, 30f } }) Part(turn, "Node", p[0], 0, p[1]);
+		Host.Step();
+		Assert.Equal(1f, turn.Nodes[2].CornerSpeed, 3);
 		Assert.Empty(Host.Logs);
 	}
 
@@ -270,12 +275,12 @@ public class VehicleTests : PlayerTest
 	{
 		CarController car = Car(typeof(DebugToggleA));
 		VehiclePhysics.VehicleController control = car.GetComponent<VehiclePhysics.VehicleController>();
-		control.accelerateAction = control.brakeAction = control.handBrakeAction = control.shiftAction = control.clutchAction = true;
+		control.accelerateAction = control.brakeAction = control.handBrakeAction = control.shiftAction = control.clutchAction = control.decelerateAction = true;
 		control.horizontal = control.vertical = 1;
 		car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0.5f);
 		Host.Step();
 		Assert.True(car.IsBraking);
-		Assert.False(control.accelerateAction || control.brakeAction || control.handBrakeAction || control.shiftAction || control.clutchAction);
+		Assert.False(control.accelerateAction || control.brakeAction || control.handBrakeAction || control.shiftAction || control.clutchAction || control.decelerateAction);
 		Assert.Equal(0f, control.horizontal);
 		Assert.Equal(0f, control.vertical);
 		car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
@@ -356,6 +361,10 @@ public class VehicleTests : PlayerTest
 		Assert.Equal(1f, driver.ikPositionWeight[(int)AvatarIKGoal.RightFoot]);
 		Near(ik.BoneAnchor04.position, driver.ikPosition[(int)AvatarIKGoal.RightFoot]);
 		Near(ik.BoneAnchor08.position, driver.ikPosition[(int)AvatarIKGoal.RightHand]);
+		DriverIK.SharedSecondaryAnimator = DriverIK.SharedTertiaryAnimator = null;
+		driver.gameObject.name = "FvUnit";
+		Host.Step(0.01f); // a frame without a physics step: the scene unit's Update alone
+		Assert.Empty(Host.Logs);
 	}
 
 	[Fact]
