@@ -55,13 +55,13 @@ public class CarController: MonoBehaviour {
 
     void Update() {
         IterateCameras();
-        RightLeftInput();
+        ApplyThrottle();
     }
 
     void FixedUpdate() {
         // Velocity is in m/s; times 3.6 gives km/h, the unit all speed checks here use.
         currentSpeed = GetComponent<Rigidbody>().velocity.magnitude * 3.6f;
-        DynamicTurnAngle();
+        ApplyBraking();
         DragForce = DragCoefficient * Mathf.Pow(currentSpeed, 2);
 
         MoveWheels(FrontRightWheelMesh, FrontRightWheel);
@@ -75,7 +75,7 @@ public class CarController: MonoBehaviour {
         }
     }
 
-    void RightLeftInput() {
+    void ApplyThrottle() {
         MotorForce = MaxMotorTorque * CrossPlatformInputManager.GetAxis(StringTable.GetString109());
         // Reverse input above 20 km/h cuts motor torque, so the car coasts instead of being driven
         // backwards at speed.
@@ -87,10 +87,10 @@ public class CarController: MonoBehaviour {
         MotorForce = MotorForce - DragForce * Mathf.Sign(Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward));
         RearLeftWheel.motorTorque = MotorForce;
         RearRightWheel.motorTorque = MotorForce;
-        ApplyBraking();
+        ApplySteering();
     }
 
-    void ApplyBraking() {
+    void ApplySteering() {
         // When the wobble timer runs out, a new random offset scaled by speed is picked and held
         // for 0.2 to 1 seconds; at 50 km/h the offset lies within ±20.
         if (turnVel < 0.0f) {
@@ -135,7 +135,7 @@ public class CarController: MonoBehaviour {
         wheel.transform.rotation = quat;
     }
 
-    void DynamicTurnAngle() {
+    void ApplyBraking() {
         // Braking holds when the brake axis is pressed, or when there is no throttle and speed
         // truncates to 0 km/h, which keeps a stopped car from rolling.
         if (CrossPlatformInputManager.GetAxis(StringTable.GetString110()) > 0.0f || (CrossPlatformInputManager.GetAxis(StringTable.GetString109()) == 0.0f && (int)currentSpeed == 0)) {
