@@ -31,8 +31,8 @@ public class Buoyancy : MonoBehaviour
     private const float RaycastMaxDistance = 1e3f;
 
     // Meta-data.
-    private float scalarSurface;
-    private Vector3 halfVoxelSize;
+    private float voxelHalfHeight;
+    private Vector3 pointForce;
     private List<Vector3> points;
     private bool hasMeshCollider;
 
@@ -70,21 +70,21 @@ public class Buoyancy : MonoBehaviour
 
         if (bounds.size.x < bounds.size.y)
         {
-            scalarSurface = bounds.size.x;
+            voxelHalfHeight = bounds.size.x;
         }
         else
         {
-            scalarSurface = bounds.size.y;
+            voxelHalfHeight = bounds.size.y;
         }
 
-        if (bounds.size.z < scalarSurface)
+        if (bounds.size.z < voxelHalfHeight)
         {
-            scalarSurface = bounds.size.z;
+            voxelHalfHeight = bounds.size.z;
         }
 
         // Half a voxel edge along the shortest axis; e.g. sizes 4, 2, 8 with 2 samples per axis
         // give 0.5. SamplesPerAxis must be at least 1.
-        scalarSurface /= 2 * SamplesPerAxis;
+        voxelHalfHeight /= 2 * SamplesPerAxis;
 
         // Add rigidbody to apply forces.
         if (GetComponent<Rigidbody>() == null)
@@ -110,9 +110,9 @@ public class Buoyancy : MonoBehaviour
         // Buoyancy coefficient.
         float displacementForce = (1.0f * Mathf.Abs(Physics.gravity.y) * 1000.0f) * scaleFactor;
 
-        // Despite the name, this is each point's full upward force, the total split evenly. E.g.
+        // This is each point's full upward force, the total split evenly. E.g.
         // gravity 9.81 and mass 1000 give 19620, and over 16 points that is 1226.25 each.
-        halfVoxelSize = new Vector3(0f, displacementForce, 0f) / points.Count;
+        pointForce = new Vector3(0f, displacementForce, 0f) / points.Count;
 
         // A WaterLevel in the scene overrides the inspector value.
         if (FindObjectOfType<WaterLevel>())
@@ -310,13 +310,13 @@ public class Buoyancy : MonoBehaviour
             Vector3 position = transform.TransformPoint(point);
             float waterHeight = GetWaterLevel(position.x, position.z);
 
-            // A point starts receiving force once it is within scalarSurface above the water.
-            if (position.y - scalarSurface < waterHeight)
+            // A point starts receiving force once it is within voxelHalfHeight above the water.
+            if (position.y - voxelHalfHeight < waterHeight)
             {
                 // InverseLerp
-                float lerpFactor = (waterHeight - position.y) / (2f * scalarSurface) + 0.5f;
+                float lerpFactor = (waterHeight - position.y) / (2f * voxelHalfHeight) + 0.5f;
 
-                // 0 at scalarSurface above the water, 0.5 at the surface and 1 at scalarSurface
+                // 0 at voxelHalfHeight above the water, 0.5 at the surface and 1 at voxelHalfHeight
                 // below; e.g. 0.25 below with 0.5 gives 0.75.
                 if (lerpFactor > 1)
                 {
@@ -333,7 +333,7 @@ public class Buoyancy : MonoBehaviour
                 Vector3 dragAdded = -velocity * WaterDrag * GetComponent<Rigidbody>().mass;
                 // The square root gives partly wet points more lift than depth alone; e.g. 0.25
                 // yields half the full share.
-                Vector3 buoyancyApplied = dragAdded + Mathf.Sqrt(lerpFactor) * halfVoxelSize;
+                Vector3 buoyancyApplied = dragAdded + Mathf.Sqrt(lerpFactor) * pointForce;
 
                 GetComponent<Rigidbody>().AddForceAtPosition(buoyancyApplied, position);
 
