@@ -20,7 +20,7 @@ public class GearBox : MonoBehaviour
     AudioSource engineAccel;
     AudioSource revLimit;
 
-    float shiftTime;
+    float ratioPerPercent;
     float shiftTimer;
     float speed;
 
@@ -67,7 +67,7 @@ public class GearBox : MonoBehaviour
     {
         // With MaxRatio 2.4 this gives 0.014, the multiplier gained per percent of progress
         // through a gear band.
-        shiftTime = CalculatePercent(MaxRatio - 1, 1);
+        ratioPerPercent = CalculatePercent(MaxRatio - 1, 1);
 
         AddGears();
 
@@ -139,7 +139,7 @@ public class GearBox : MonoBehaviour
 
                     // Eases 10% per step toward 1 plus progress through the band, e.g. halfway
                     // gives 1.7.
-                    gearMultiplier = Mathf.Lerp(gearMultiplier, 1 + (shiftTime * CalculatePercentToValue(valDif, diff)), 0.1f);
+                    gearMultiplier = Mathf.Lerp(gearMultiplier, 1 + (ratioPerPercent * CalculatePercentToValue(valDif, diff)), 0.1f);
                       if (gearMultiplier > MaxRatio)
                         gearMultiplier = MaxRatio;
 
@@ -182,7 +182,7 @@ public class GearBox : MonoBehaviour
             if (gearMultiplier < 1)
                 gearMultiplier = 1;
 
-            enginePitch = 1 + (shiftTime * CalculatePercentToValue(speed, 100));
+            enginePitch = 1 + (ratioPerPercent * CalculatePercentToValue(speed, 100));
         }
     
 }

@@ -10,7 +10,7 @@ public class OrbitCamera : MonoBehaviour
     public bool IsAutoRotating;
     public bool InvertDirection;
 
-    private float retainVerticalDistance;
+    private float savedZoomSpeed;
 
     private float x = 0.0f;
     private float y = 0.0f;
@@ -47,7 +47,7 @@ public class OrbitCamera : MonoBehaviour
         y = angles.x;
         // Saves the starting ZoomSpeed so releasing Shift can restore it after the boost
         // overwrites it.
-        retainVerticalDistance = ZoomSpeed;
+        savedZoomSpeed = ZoomSpeed;
 
         // Make the rigid body not change rotation
         if (GetComponent<Rigidbody>())
@@ -81,7 +81,7 @@ public class OrbitCamera : MonoBehaviour
 
 		if (Input.GetKeyUp (KeyCode.LeftShift) && sprintBool == true) {
 			sprintBool = false;
-			ZoomSpeed = retainVerticalDistance;
+			ZoomSpeed = savedZoomSpeed;
 			if (autoDragBool == false) {
 				IsAutoRotating = false;
 			}

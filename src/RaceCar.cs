@@ -13,7 +13,7 @@ public class RaceCar : MonoBehaviour
     private EVP.VehicleController carController;
     private WaypointManager waypointManager;
     private Rigidbody rigidbody;
-    private bool attack = false;
+    private bool skippedNode = false;
 
     void Start()
     {
@@ -39,10 +39,10 @@ public class RaceCar : MonoBehaviour
         float angle = Vector3.Angle(transform.forward, driveVector);
 
         // A target more than 70 degrees off the nose counts as overshot and is skipped once;
-        // attack blocks a second skip until a node is reached.
-        if ((!attack) && (angle > 70f))
+        // skippedNode blocks a second skip until a node is reached.
+        if ((!skippedNode) && (angle > 70f))
         {
-            attack = true;
+            skippedNode = true;
             nextPointIndex = (nextPointIndex + 1) % waypointManager.Nodes.Length;
             driveVector = waypointManager.Nodes[nextPointIndex].Position - transform.position;
             angle = Vector3.Angle(transform.forward, driveVector);
@@ -66,7 +66,7 @@ public class RaceCar : MonoBehaviour
         // Measured to currentNode, the node read before any skip, not the current target.
         if (Vector3.Distance(currentNode.Position, transform.position) < 10f)
         {
-            attack = false;
+            skippedNode = false;
             nextPointIndex = (nextPointIndex + 1) % waypointManager.Nodes.Length;
 
         }
