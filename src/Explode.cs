@@ -30,7 +30,7 @@ public class Explode : MonoBehaviour {
 	
 	void Start(){
 		
-		List<GameObject> beffect = new List<GameObject>();
+		List<GameObject> fragments = new List<GameObject>();
 				if(fragmentPrefab){
 				for (int i=0; i < fragmentCount; i++) {
 					
@@ -60,7 +60,7 @@ public class Explode : MonoBehaviour {
 					}
 					
 					//Add the clones to the List
-					beffect.Add(clone);			
+					fragments.Add(clone);			
 					//If destroyFragments is true, destroy effect
 					if (destroyFragments){
 						Destroy(clone, 5f);
@@ -71,11 +71,11 @@ public class Explode : MonoBehaviour {
 		}
 		
 		//Apply force to the bits if they have Rigidbodies
-		for (int i=0; i < beffect.Count; i++) {
-			if(beffect[i].GetComponent<Rigidbody>()){
+		for (int i=0; i < fragments.Count; i++) {
+			if(fragments[i].GetComponent<Rigidbody>()){
 				// Force is applied after all bits exist, with radius 10 and no upward modifier, so
 				// bits further from the centre get less push.
-				beffect[i].GetComponent<Rigidbody>().AddExplosionForce(explosionForce, transform.position, 10, 0, ForceMode.Impulse);
+				fragments[i].GetComponent<Rigidbody>().AddExplosionForce(explosionForce, transform.position, 10, 0, ForceMode.Impulse);
 			}
 		}
 		

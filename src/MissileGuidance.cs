@@ -29,12 +29,12 @@ public class MissileGuidance : MonoBehaviour
 	public float TopSpeed=5500.0f;
 	public float Acceleration=750.0f;
 	public float DetonationDistance=5.0f;
-	float del;
+	float startTime;
 	List<GameObject> all=new List<GameObject>();
 	public float InvokeDelay=0.5f;
 
 	void Start(){
-		del = Time.time;
+		startTime = Time.time;
 		if(SpawnOnStart){
 			if(SpawnPrefab){
 				Invoke(nameof(UpdateTarget),InvokeDelay);
@@ -43,7 +43,7 @@ public class MissileGuidance : MonoBehaviour
 	}
 	void Update(){
 		// Guidance and thrust stay off until ActivationDelay has passed since Start.
-		if(Time.time>del+ActivationDelay){
+		if(Time.time>startTime+ActivationDelay){
 			UpdatePhysics();
 		}
 

@@ -8,7 +8,7 @@ public class Speedometer : MonoBehaviour {
 	public float ZeroAngle = 50;
 	public float MaxSpeed = 360;
 
-	Vector3 qualation=new Vector3();
+	Vector3 needleAngles=new Vector3();
 	Quaternion q;
 	VehicleManage player;
 	GTAManager traffic;
@@ -61,16 +61,16 @@ public class Speedometer : MonoBehaviour {
 
 		if (ShowRpm)
 		{
-			qualation.z = ZeroAngle + (phy.BrakeForce/phy.Weight*(MinAngle - ZeroAngle));
-			q.eulerAngles = qualation;
+			needleAngles.z = ZeroAngle + (phy.BrakeForce/phy.Weight*(MinAngle - ZeroAngle));
+			q.eulerAngles = needleAngles;
 			rectTransform.localRotation = q;
 		}
 		else
 		{
 			// Speed in km/h maps linearly onto the arc: with the defaults, 0 → 50°, 180 → -75°,
 			// 360 → -200°.
-			qualation.z = ZeroAngle + (phy.ForwardSpeed*3.6f/MaxSpeed*(MinAngle - ZeroAngle));
-			q.eulerAngles = qualation;
+			needleAngles.z = ZeroAngle + (phy.ForwardSpeed*3.6f/MaxSpeed*(MinAngle - ZeroAngle));
+			q.eulerAngles = needleAngles;
 			rectTransform.localRotation = q;
 		}
 
