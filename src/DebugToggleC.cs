@@ -52,7 +52,7 @@ public class DebugToggleC : MonoBehaviour
 	  GetComponent<VehiclePhysics.VehicleController>().brakeAction = SharedFlagJ;
 	  // Flag K steers +1 and flag L steers -1. Both set, or neither set, gives 0. The axis only
 	  // ever takes the values -1, 0 or 1.
-	  GetComponent<VehiclePhysics.VehicleController>().horizontal = ((int)(SharedFlagK ? 1f : 0f) + (int)(SharedFlagL ? -1 : -0f));
+	  GetComponent<VehiclePhysics.VehicleController>().horizontal = ((SharedFlagK ? 1f : 0f) + (SharedFlagL ? -1 : -0f));
 	}
 	void OnGUI()
     {

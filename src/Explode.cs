@@ -41,7 +41,7 @@ public class Explode : MonoBehaviour {
 					GameObject clone;
 					// The int overload of Random.Range excludes the maximum, so each offset is -2,
 					// -1, 0 or 1.
-					clone = (GameObject)Instantiate (fragmentPrefab, transform.position+new Vector3(Random.Range(-2,2),Random.Range(-2,2),Random.Range(-2,2)), Quaternion.identity);
+					clone = Instantiate (fragmentPrefab, transform.position+new Vector3(Random.Range(-2,2),Random.Range(-2,2),Random.Range(-2,2)), Quaternion.identity);
 					
 					// Apply the size
 					clone.transform.localScale = new Vector3(tmpSize, tmpSize, tmpSize);

@@ -89,7 +89,7 @@ public class Explosive : MonoBehaviour
 	{
 		if(ExplosionEffect)
 		{
-			GameObject ex = (GameObject)Instantiate(ExplosionEffect, transform.position, Quaternion.identity);
+			GameObject ex = Instantiate(ExplosionEffect, transform.position, Quaternion.identity);
 			if(ex.GetComponent<Explode>())
 			{
 				// Requires a Rigidbody on this object, or this line throws.

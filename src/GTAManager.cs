@@ -38,10 +38,10 @@ public class GTAManager : MonoBehaviour {
         }
 
         // A PlayerObject is preferred as the first target, and any HObject is used otherwise.
-        CurrentTarget = FindObjectOfType<PlayerObject>() as PlayerObject;
+        CurrentTarget = FindObjectOfType<PlayerObject>();
 
 		if(!CurrentTarget)
-			CurrentTarget = FindObjectOfType<HObject>() as HObject;
+			CurrentTarget = FindObjectOfType<HObject>();
 
 		SetTarget (CurrentTarget);
     }

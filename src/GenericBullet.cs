@@ -19,7 +19,7 @@ public class GenericBullet : MonoBehaviour
 		{
 			// Offset along the normal keeps the mark just above the surface; parenting makes it
 			// follow the hit object.
-			GameObject mark = (GameObject)Instantiate(ImpactEffect, Hit.point + Hit.normal * SurfaceOffset, Quaternion.LookRotation(Hit.normal));
+			GameObject mark = Instantiate(ImpactEffect, Hit.point + Hit.normal * SurfaceOffset, Quaternion.LookRotation(Hit.normal));
 			if(mark)
 			{
 				mark.transform.parent = Hit.transform;

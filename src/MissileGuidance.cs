@@ -88,7 +88,7 @@ public class MissileGuidance : MonoBehaviour
 			}
 		}
 		for (int i = 0; i < SpawnPoints.Length; i++) {
-			GameObject wp =(GameObject) Instantiate (SpawnPrefab, SpawnPoints [i].position, SpawnPoints [i].rotation);//and instantiate the bombs one by one
+			GameObject wp = Instantiate (SpawnPrefab, SpawnPoints [i].position, SpawnPoints [i].rotation);//and instantiate the bombs one by one
 			wp.GetComponent<Rigidbody>().AddForce (wp.transform.forward * SpawnForce, ForceMode.Impulse);
 			Vector3 direct = wp.transform.position - transform.position;
 			wp.GetComponent<Rigidbody>().AddForce(direct*10.0f,ForceMode.Impulse);

@@ -256,7 +256,7 @@ public class Weapon : MonoBehaviour {
                         if ((BulletPrefab))
                         {
                             GameObject bullet;
-                            bullet = (GameObject)(Instantiate(BulletPrefab, spawnPosition, spawnRotation));
+                            bullet = Instantiate(BulletPrefab, spawnPosition, spawnRotation);
                             bullet.GetComponent<GenericBullet>().Hit = hit;
                             bullet.transform.parent = transform;
                         }
@@ -267,7 +267,7 @@ public class Weapon : MonoBehaviour {
                         if ((BulletPrefab))
                         {
                             GameObject bullet;
-                            bullet = (GameObject)(Instantiate(BulletPrefab, spawnPosition, spawnRotation));
+                            bullet = Instantiate(BulletPrefab, spawnPosition, spawnRotation);
                             bullet.transform.parent = transform;
                         }
                     }
@@ -277,7 +277,7 @@ public class Weapon : MonoBehaviour {
             if ((Ammo == AmmoType.Rocket && BulletPrefab))
             {
                 GameObject rocket;
-                rocket = (GameObject)(Instantiate(BulletPrefab, spawnPosition, spawnRotation));
+                rocket = Instantiate(BulletPrefab, spawnPosition, spawnRotation);
                 // The rocket prefab needs a Rigidbody, because this call has no null check.
                 rocket.transform.GetComponent<Rigidbody>().AddForce(rocket.transform.forward * ExplosionForce, ForceMode.Impulse);
                 if ((rocket.GetComponent<Explosive>()))
@@ -302,7 +302,7 @@ public class Weapon : MonoBehaviour {
             }
             if ((MuzzleFlash))
             {
-                muzzleFlashInstance = (GameObject)(Instantiate(MuzzleFlash, spawnPosition, spawnRotation));
+                muzzleFlashInstance = Instantiate(MuzzleFlash, spawnPosition, spawnRotation);
                 muzzleFlashInstance.transform.parent = transform;
             }
             ApplyRecoil();
