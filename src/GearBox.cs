@@ -100,16 +100,13 @@ public class GearBox : MonoBehaviour
 
     float CalculatePercent(float from, float percentageOf)
     {
-        float percent = (from / 100) * percentageOf;
-
-        return percent;
+        return (from / 100) * percentageOf;
     }
 
     float CalculatePercentToValue(float val, float percentage)
     {
         // Returns val as a truncated percentage of the band: 15 of 30 gives 50.
-        float percent = (int)(val / (percentage / 100));
-        return percent;
+        return (int)(val / (percentage / 100));
     }
 
     void AddGears()
