@@ -22,7 +22,7 @@ public class Skidmarks : MonoBehaviour {
 	}
 
 	private markSection[] vertChunks;
-	private bool groundOk = false;
+	private bool marksAdded = false;
 	public bool WheelsAttached = false;
 
 	void Start()
@@ -89,7 +89,7 @@ public class Skidmarks : MonoBehaviour {
 		}
 		
 		posCounter++;
-		groundOk = true;
+		marksAdded = true;
 		
 		return posCounter-1;
 	}
@@ -105,10 +105,10 @@ public class Skidmarks : MonoBehaviour {
 		WheelsAttached = true;
 
 		// The mesh is rebuilt only on frames where AddMark ran.
-		if (!groundOk)
+		if (!marksAdded)
 			return;
 		
-		groundOk = false;
+		marksAdded = false;
 
 		Mesh mesh = GetComponent<MeshFilter>().mesh;
 		mesh.Clear();

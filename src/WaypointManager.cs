@@ -31,12 +31,12 @@ public class WaypointManager : MonoBehaviour
             Nodes[i] = newNode;
 
             //instantiate the waypoint spheres
-            GameObject waypointB = Instantiate(MarkerPrefab);
+            GameObject marker = Instantiate(MarkerPrefab);
             // The collider is removed so the marker shows the route without getting in the way of
             // cars.
-            Destroy(waypointB.GetComponent<Collider>());
-            Nodes[i].Marker = waypointB;
-            waypointB.transform.position = Nodes[i].Position;
+            Destroy(marker.GetComponent<Collider>());
+            Nodes[i].Marker = marker;
+            marker.transform.position = Nodes[i].Position;
         }
 
         //calculate the smoooth variables
