@@ -162,7 +162,7 @@ public class CandelaSSRR : MonoBehaviour
 	{
 		// The bool conversion of a Unity object is false for both null and already-destroyed
 		// objects.
-		if ((bool)material)
+		if (material)
 		{
 			Material.DestroyImmediate(material);
 		}
@@ -209,7 +209,7 @@ public class CandelaSSRR : MonoBehaviour
 			sourceCamera.depthTextureMode |= DepthTextureMode.Depth;
 			sourceCamera.depthTextureMode |= DepthTextureMode.DepthNormals;
 		}
-		if ((bool)replacementCamera)
+		if (replacementCamera)
 		{
 			// CopyFrom overwrites renderingPath and clearFlags every frame, so both must be set
 			// again after it.
@@ -291,13 +291,13 @@ public class CandelaSSRR : MonoBehaviour
 			blurredReflectionTexture.generateMips = true;
 			blurredReflectionTexture.filterMode = FilterMode.Trilinear;
 		}
-		applyMaterial.SetFloat("_FlareResolution", (float)width);
+		applyMaterial.SetFloat("_FlareResolution", width);
 		// Shader property names differ from the field names. For example, Falloff feeds
 		// _Thickness, Opacity feeds _EdgeFade and Thickness feeds _ReflectionBlur.
 		rayTraceMaterial.SetFloat("_MaxDistance", MaxDistance);
 		rayTraceMaterial.SetFloat("_Thickness", Falloff);
-		rayTraceMaterial.SetFloat("_Linesamples", (float)MaxSteps);
-		rayTraceMaterial.SetFloat("_Reflectionsamples", (float)BinarySearchSteps);
+		rayTraceMaterial.SetFloat("_Linesamples", MaxSteps);
+		rayTraceMaterial.SetFloat("_Reflectionsamples", BinarySearchSteps);
 		rayTraceMaterial.SetFloat("_EdgeFade", Opacity);
 		rayTraceMaterial.SetFloat("_EdgeFadeStart", EdgeFade);
 		applyMaterial.SetFloat("_EdgeFadeStart", EdgeFade);

@@ -66,7 +66,7 @@ public class CarSelector : MonoBehaviour {
 		// The old car is destroyed before the new one is spawned, so the tag lookup in Start and
 		// any tag search afterwards find only one car; the clone is re-tagged because Instantiate
 		// copies the prefab's tag, not the destroyed car's.
-		car = Instantiate (Cars [carIndex], initPos, initRot) as HObject;
+		car = Instantiate (Cars [carIndex], initPos, initRot);
 		car.gameObject.tag = StringTable.GetString100();
 		if (car.Unlockable) {
 			infoText.gameObject.SetActive (false);

@@ -8,9 +8,9 @@ public class QualitySlider : MonoBehaviour
     
     void Start()
     {
-        ((Slider)GetComponent<Slider>()).onValueChanged.AddListener(OnQualityChanged);
+        GetComponent<Slider>().onValueChanged.AddListener(OnQualityChanged);
 
-		((Slider)GetComponent<Slider>()).value = PlayerPrefs.GetInt(StringTable.GetString99() , QualitySettings.GetQualityLevel());
+		GetComponent<Slider>().value = PlayerPrefs.GetInt(StringTable.GetString99() , QualitySettings.GetQualityLevel());
 
     }
 

@@ -42,7 +42,7 @@ namespace EvveNix
             // Offset is a square of side 2 * maxRadius on the horizontal plane, with height
             // unchanged.
             Vector3 pos = transform.position + new Vector3(Random.Range(-maxRadius, maxRadius), 0, Random.Range(-maxRadius, maxRadius));
-            GameObject obj = (GameObject)Instantiate(prefab, pos, prefab.transform.localRotation);
+            GameObject obj = Instantiate(prefab, pos, prefab.transform.localRotation);
 
             if (maxScale > 1)
             {
