@@ -82,12 +82,11 @@ public class Direksiyon : MonoBehaviour,IBeginDragHandler,IDragHandler,IEndDragH
         
         mIsTouching = true;
         float angle = Mathf.Atan2(eventData.position.y - mInitialTouch.y, eventData.position.x - mInitialTouch.x) *Mathf.Rad2Deg;   //take the angle of the current position 
-        float diffAngle = angle ;
       
 
         // angle changes of 150 degrees or more are ignored
-        if (Mathf.Abs(diffAngle - mPreAngle) < 150)
-            Angle += (diffAngle - mPreAngle);
+        if (Mathf.Abs(angle - mPreAngle) < 150)
+            Angle += (angle - mPreAngle);
 
         if (Angle > MaxAngle) // clamp to the maximum angle
 
@@ -104,7 +103,7 @@ public class Direksiyon : MonoBehaviour,IBeginDragHandler,IDragHandler,IEndDragH
 
         // Stored even when the step was skipped, so the next step is measured from the wrapped
         // angle.
-        mPreAngle = diffAngle;
+        mPreAngle = angle;
 
         mRect.eulerAngles = new Vector3(0f, 0f, Angle);
         mPT = eventData.position;

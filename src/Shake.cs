@@ -38,15 +38,12 @@ public class Shake : MonoBehaviour
 
     IEnumerator DoShake(float distance, float duration)
     {
-        float _distance = distance;
-        float _duration = duration;
-
         // The first pass still moves once even after StopShaking, then the chain ends at the check
         // below.
         if (shakeAllow)
         {
-            transform.localPosition = originPosition + Random.insideUnitSphere * _distance;
-            _distance = Mathf.Lerp(_distance, 0, Time.deltaTime);
+            transform.localPosition = originPosition + Random.insideUnitSphere * distance;
+            distance = Mathf.Lerp(distance, 0, Time.deltaTime);
         }
 
         yield return new WaitForSeconds(UpdateInterval);
@@ -54,7 +51,7 @@ public class Shake : MonoBehaviour
         {
             // Each step starts a new coroutine with the reduced distance, chaining one step per
             // UpdateInterval until StopShaking clears the flag.
-            StartCoroutine(DoShake(_distance, _duration));
+            StartCoroutine(DoShake(distance, duration));
         }
     }
 }
