@@ -4,7 +4,7 @@ using App.Text;
 
 public class AnimGUI : MonoBehaviour, IPointerClickHandler {
 
-	private bool anim;
+	private bool isOpen;
 
 	public Animation Anim;
 	public string animationName = StringTable.GetString229 ();
@@ -19,9 +19,9 @@ public class AnimGUI : MonoBehaviour, IPointerClickHandler {
 	public void OnPointerClick( PointerEventData eventData ) { 
 		Anim.gameObject.SetActive (true);
 		// Speed 5 plays forward, -5 plays backward; the flag flips after playing.
-		Anim [animationName].speed = anim ? -5 : 5;
+		Anim [animationName].speed = isOpen ? -5 : 5;
 
-		if (anim) {
+		if (isOpen) {
 			// Reverse playback must start from the end, or it would have nothing to play.
 			Anim [animationName].time = Anim [animationName].length;
 		}
@@ -29,7 +29,7 @@ public class AnimGUI : MonoBehaviour, IPointerClickHandler {
 		Anim.Play (animationName);
 
 
-		anim = !anim;
+		isOpen = !isOpen;
 		toInit = true;
 
 	}
@@ -39,7 +39,7 @@ public class AnimGUI : MonoBehaviour, IPointerClickHandler {
 		// Hide the panel only once a backward run has finished.
 		if (toInit && !Anim.isPlaying) {
 			toInit = false;
-			if(!anim){
+			if(!isOpen){
 				Anim.gameObject.SetActive (false);	
 			}
 		}

@@ -112,8 +112,8 @@ public abstract class HObject : MonoBehaviour
 			
 			// Keeping only yaw puts a flipped vehicle back upright, and lifting it 1.6 units
 			// clears the ground before its motion is zeroed.
-			Vector3 pos = transform.localEulerAngles;
-			rb.MoveRotation(Quaternion.Euler(0, pos.y, 0));
+			Vector3 angles = transform.localEulerAngles;
+			rb.MoveRotation(Quaternion.Euler(0, angles.y, 0));
 			rb.MovePosition(rb.position + Vector3.up * 1.6f);
 
 			rb.velocity = Vector3.zero;

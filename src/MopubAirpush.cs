@@ -16,9 +16,9 @@ public class MopubAirpush
     public static bool IsInitialized = false;
     public static int FetchCounter = 0;
     private static AndroidJavaRunnable mopRun;
-    private static AndroidJavaRunnable fcramInter;
+    private static AndroidJavaRunnable videoRunnable;
     private static AndroidJavaRunnable yuansheng;
-    private static AndroidJavaRunnable willshowvideonow;
+    private static AndroidJavaRunnable closeAdsRunnable;
     private static bool interstitialPosted;
 
     public static bool EnableRewardedFlow = false;
@@ -79,11 +79,11 @@ public class MopubAirpush
             {
                 VideoAdHandle = new AndroidJavaObject(StringTable.GetString146(), new object[] { UnityActivity });
             }
-            if (fcramInter == null)
+            if (videoRunnable == null)
             {
-                fcramInter = new AndroidJavaRunnable(ShowVideoOnUiThread);
+                videoRunnable = new AndroidJavaRunnable(ShowVideoOnUiThread);
             }
-            UnityActivity.Call(StringTable.GetString144(), fcramInter);
+            UnityActivity.Call(StringTable.GetString144(), videoRunnable);
         }
         ++FetchCounter;
         // The counter has already been incremented here, so this fires on calls 3, 6, 9 (counter
@@ -151,11 +151,11 @@ public class MopubAirpush
     /// </summary>
     public static void CloseAds()
     {
-        if (willshowvideonow == null)
+        if (closeAdsRunnable == null)
         {
-            willshowvideonow = new AndroidJavaRunnable(CloseAdsOnUiThread);
+            closeAdsRunnable = new AndroidJavaRunnable(CloseAdsOnUiThread);
         }
-        UnityActivity.Call(StringTable.GetString144(), willshowvideonow);
+        UnityActivity.Call(StringTable.GetString144(), closeAdsRunnable);
     }
 
     /// <summary>

@@ -3,7 +3,7 @@ using UnityEngine;
 public class RotateButton : MonoBehaviour {
 	RectTransform rectTransform;
 	public float RotationSpeed=0.25f;
-	float currentSpeed=370;
+	float maxAngle=370;
 	float currentAngle;
 	int direction=1;
 	// Use this for initialization
@@ -14,9 +14,9 @@ public class RotateButton : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// Past ±currentSpeed degrees the swing reverses; resetting the tally near zero makes each
+		// Past ±maxAngle degrees the swing reverses; resetting the tally near zero makes each
 		// return leg a full span.
-		if (Mathf.Abs (currentAngle) > currentSpeed) {
+		if (Mathf.Abs (currentAngle) > maxAngle) {
 			currentAngle=direction*2;
 			direction*=-1;
 		}
