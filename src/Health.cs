@@ -6,10 +6,10 @@ public class Health : MonoBehaviour
 	public GameObject DeathEffect;
 	private bool isDead = false;
 	
-	public void TakeDamage(int a)
+	public void TakeDamage(int damage)
 	{
 		// Hitpoints may go negative.
-		Hitpoints -= a;
+		Hitpoints -= damage;
 
 		if(Hitpoints <= 0)
 		{

@@ -34,12 +34,12 @@ public class UIGameController : MonoBehaviour {
     /// <summary>
     /// True shows only the info panel; false hides it and restores the hint, main and side panels.
     /// </summary>
-    void ShowInfoPanel(bool a)
+    void ShowInfoPanel(bool show)
     {
-        HintText.gameObject.SetActive(!a);
-        MainPanel.SetActive(!a);
-        SidePanel.SetActive(!a);
-        InfoPanel.SetActive(a);
+        HintText.gameObject.SetActive(!show);
+        MainPanel.SetActive(!show);
+        SidePanel.SetActive(!show);
+        InfoPanel.SetActive(show);
     }
     public void ShowInfo()
     {
