@@ -30,7 +30,7 @@ public class RaceGUI : MonoBehaviour
         for (int i = 0; i < tempMarkerObjects.Length; i++)
         {
             enemies[i].target = tempMarkerObjects[i].transform;
-            enemies[i].marker = ((GameObject)GameObject.Instantiate(enemyPrefab)).GetComponent<RectTransform>();
+            enemies[i].marker = GameObject.Instantiate(enemyPrefab).GetComponent<RectTransform>();
             // Markers share the radar's parent so they sit in the same local space as radarRect.
             enemies[i].marker.parent = radarRect.parent;
             enemies[i].marker.localScale = Vector3.one;

@@ -122,7 +122,7 @@ public class objeileri : MonoBehaviour {
                             break;
                     }
 
-                    GameObject o = (GameObject)Instantiate(ObstaclePrefabs[Random.Range(0, ObstaclePrefabs.Length)], p, Quaternion.Euler(0, alfa, 0));
+                    GameObject o = Instantiate(ObstaclePrefabs[Random.Range(0, ObstaclePrefabs.Length)], p, Quaternion.Euler(0, alfa, 0));
                     o.AddComponent<RemoveFarObject>().PlayerTransform = PlayerTarget;
                     
                     o.GetComponent<AICar>().prevCar = this;
