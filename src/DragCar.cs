@@ -136,9 +136,7 @@ public class DragCar : MonoBehaviour
             Speed += ivme * Time.deltaTime;
 
             // Speed is in km/h. Dividing by 3.6 gives metres per second for the translation.
-            float aaX = Speed / 3.6f;
-
-            transform.Translate(aaX * Time.deltaTime, 0, 0);
+            transform.Translate(Speed / 3.6f * Time.deltaTime, 0, 0);
 
             // The player shifts early at 80% of the current gear's limit. The geared flag stops a
             // new coroutine from starting every frame.

@@ -53,8 +53,7 @@ public class GrounderBasicFBBIK : Grounder
 				}
 				// True on the frame InterpolationSpeed crosses zero in either direction, which
 				// resets z before smoothing resumes.
-				bool smoothingChanged = wasSmoothing != InterpolationSpeed > 0f;
-				if(smoothingChanged)
+				if(wasSmoothing != InterpolationSpeed > 0f)
 				{
 						smoothedPosition.z = 0f;
 				}
@@ -69,11 +68,9 @@ public class GrounderBasicFBBIK : Grounder
 						isInitiated = true;
 						return;
 				}
-				bool hasStepDistance = StepDistance > 0f;
-				if(hasStepDistance)
+				if(StepDistance > 0f)
 				{
-						bool isWeighted = weight > 0f;
-						if(isWeighted)
+						if(weight > 0f)
 						{
 								smoothedPosition.y += StepHeight * StepDistance * Time.deltaTime;
 						}

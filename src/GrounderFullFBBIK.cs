@@ -51,22 +51,18 @@ public class GrounderFullFBBIK : Grounder
 				// Moves a fraction deltaTime * InterpolationSpeed of the remaining gap, e.g. 0.016
 				// * 10 = 0.16 per frame.
 				smoothedPosition = Vector3.Lerp(smoothedPosition, targetPosition, Time.deltaTime * InterpolationSpeed);
-				bool isFirstStep = !isInitiated;
-				if(isFirstStep)
+				if(!isInitiated)
 				{
 						isInitiated = true;
 						return;
 				}
-				bool hasStepDistance = StepDistance > 0f;
-				if(hasStepDistance)
+				if(StepDistance > 0f)
 				{
-						bool isWeighted = weight > 0f;
-						if(isWeighted)
+						if(weight > 0f)
 						{
 								// Height rises only when PrimaryIK exists, and the else branch
 								// lowers it regardless.
-								bool hasPrimaryIK = PrimaryIK != null;
-								if(hasPrimaryIK)
+								if(PrimaryIK != null)
 								{
 										smoothedPosition.y += StepHeight * StepDistance * Time.deltaTime;
 								}
@@ -116,13 +112,11 @@ public class GrounderFullFBBIK : Grounder
 		private void OnSolverUpdate()
 		{
 				if(!enabled) return;
-				bool hasPrimaryIK = PrimaryIK != null;
-				if(hasPrimaryIK)
+				if(PrimaryIK != null)
 				{
 						if(PrimaryIK.solver.IKPositionWeight <= 0f) return;
 				}
-				bool hasSecondaryIK = SecondaryIK != null;
-				if(hasSecondaryIK)
+				if(SecondaryIK != null)
 				{
 						if(SecondaryIK.solver.IKPositionWeight <= 0f) return;
 				}
@@ -130,8 +124,7 @@ public class GrounderFullFBBIK : Grounder
 		}
 		private void SetLegIK()
 		{
-				bool hasPrimaryIK = PrimaryIK != null;
-				if(hasPrimaryIK)
+				if(PrimaryIK != null)
 				{
 						PrimaryIK.solver.leftFootEffector.position = LegTransforms[2].position;
 						PrimaryIK.solver.rightFootEffector.position = rightLegTransforms[2].position;

@@ -43,8 +43,7 @@ public class GrounderLegacyIK : Grounder
 				}
 				for(int i = 0; i < 2; i++)
 				{
-						bool isMissing = !(PrimaryIKs[i] is FullBodyBipedIK);
-						if(isMissing)
+						if(!(PrimaryIKs[i] is FullBodyBipedIK))
 						{
 								LogWarning("OtherFBBIK reference [" + i + "] not provided.");
 								return false;
@@ -80,17 +79,14 @@ public class GrounderLegacyIK : Grounder
 				{
 						a.gameObject.layer = mapLayer;
 				}
-				bool isRaising = RaiseSpeed > 0f;
-				if(isRaising)
+				if(RaiseSpeed > 0f)
 				{
-						bool isWeighted = weight > 0f;
-						if(isWeighted)
+						if(weight > 0f)
 						{
 								// The quadruped path adds 0.5 to the offset. With HeightOffset 1,
 								// RaiseSpeed 2 and deltaTime 0.02, that gives 1.5 * 2 * 0.02 =
 								// 0.06 per frame instead of 0.04.
-								bool addHalfStep = isQuadrupedIK;
-								if(addHalfStep)
+								if(isQuadrupedIK)
 								{
 										raisedHeight += (HeightOffset + 0.5f) * RaiseSpeed * Time.deltaTime;
 								}
@@ -168,8 +164,7 @@ public class GrounderLegacyIK : Grounder
 						initialPelvisPosition.z);
 				smoothedPelvisOffset = new Vector3(initialPelvisPosition.x, initialPelvisPosition.y, initialPelvisPosition.z);
 				initiated = true;
-				bool isFullBody = PrimaryIKs[0] is FullBodyBipedIK;
-				if(isFullBody)
+				if(PrimaryIKs[0] is FullBodyBipedIK)
 				{
 						isBipedIK = true;
 				}

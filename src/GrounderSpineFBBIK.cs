@@ -51,22 +51,18 @@ public class GrounderSpineFBBIK : Grounder
 				// With deltaTime 0.02 and InterpolationSpeed 5, each frame moves a tenth of the
 				// remaining gap.
 				smoothedPosition = Vector3.Lerp(smoothedPosition, targetPosition, Time.deltaTime * InterpolationSpeed);
-				bool isFirstStep = !isInitiated;
-				if(isFirstStep)
+				if(!isInitiated)
 				{
 						isInitiated = true;
 						return;
 				}
-				bool hasStepDistance = StepDistance > 0f;
-				if(hasStepDistance)
+				if(StepDistance > 0f)
 				{
-						bool isWeighted = weight > 0f;
-						if(isWeighted)
+						if(weight > 0f)
 						{
 								// Without PrimaryIK the height never rises, but the ease back to 0
 								// below still runs.
-								bool hasPrimaryIK = PrimaryIK != null;
-								if(hasPrimaryIK)
+								if(PrimaryIK != null)
 								{
 										smoothedPosition.y += StepHeight * StepDistance * Time.deltaTime;
 								}
@@ -117,13 +113,11 @@ public class GrounderSpineFBBIK : Grounder
 		private void OnSolverUpdate()
 		{
 				if(!enabled) return;
-				bool hasPrimaryIK = PrimaryIK != null;
-				if(hasPrimaryIK)
+				if(PrimaryIK != null)
 				{
 						if(PrimaryIK.solver.IKPositionWeight <= 0f) return;
 				}
-				bool hasSecondaryIK = SecondaryIK != null;
-				if(hasSecondaryIK)
+				if(SecondaryIK != null)
 				{
 						if(SecondaryIK.solver.IKPositionWeight <= 0f) return;
 				}
@@ -131,8 +125,7 @@ public class GrounderSpineFBBIK : Grounder
 		}
 		private void SetLegIK()
 		{
-				bool hasPrimaryIK = PrimaryIK != null;
-				if(hasPrimaryIK)
+				if(PrimaryIK != null)
 				{
 						// Element 2 is the foot, taken from the thigh-calf-foot order in Initiate.
 						PrimaryIK.solver.leftFootEffector.position = LegTransforms[2].position;
