@@ -226,11 +226,11 @@ public class DragCar : MonoBehaviour
             {
                 mesSmoke.Play();
                 mesSmoke2.Play();
-                float sssss = Mathf.Lerp(swayAngle, swayTarget + (swayReversed ? -2 : 2), Time.deltaTime * 3);
+                float nextSwayAngle = Mathf.Lerp(swayAngle, swayTarget + (swayReversed ? -2 : 2), Time.deltaTime * 3);
 
-                transform.RotateAround(arabaKonum, Vector3.up, sssss - swayAngle);
+                transform.RotateAround(arabaKonum, Vector3.up, nextSwayAngle - swayAngle);
 
-                swayAngle = sssss;
+                swayAngle = nextSwayAngle;
                 // Reverses direction at each limit with a new random amplitude, so the waiting car
                 // wobbles irregularly about the wheel midpoint.
                 if (!swayReversed && swayAngle >= swayTarget)

@@ -20,7 +20,7 @@ public class RaceManager : MonoBehaviour
     public Text PositionText; //Location HUD
     public Text LapText; //Lap HUD
 
-    GameObject kcar;
+    GameObject playerCar;
     WaypointProgressTracker[] allracer;
 
     public enum RaceType { Practice, Qualifying, Heat, Final }
@@ -29,8 +29,8 @@ public class RaceManager : MonoBehaviour
     void Start()
     {
         // Get Components
-        kcar = GameObject.FindGameObjectWithTag(StringTable.GetString100());
-        tracker = kcar.GetComponent<WaypointProgressTracker>();
+        playerCar = GameObject.FindGameObjectWithTag(StringTable.GetString100());
+        tracker = playerCar.GetComponent<WaypointProgressTracker>();
         circuit = FindObjectOfType<WaypointCircuit>();
 
         allracer = FindObjectsOfType<WaypointProgressTracker>(); //Find All Racer including myself.

@@ -39,9 +39,9 @@ public class TrafficRaceHelper : MonoBehaviour
         {
             // After game over, forward speed is held at no less than 15 while torque rolls the
             // car.
-            Vector3 rightAngleToLookAt = cr.velocity;
-            rightAngleToLookAt.z = Mathf.Max(15f, rightAngleToLookAt.z);
-            cr.velocity = rightAngleToLookAt;
+            Vector3 velocity = cr.velocity;
+            velocity.z = Mathf.Max(15f, velocity.z);
+            cr.velocity = velocity;
 
             Vector3 rotationDir = (Quaternion.AngleAxis(cr.angularVelocity.magnitude * Mathf.Rad2Deg * TorqueMultiplier / TorqueScale, cr.angularVelocity) * transform.forward);
             Vector3 torqueVector = Vector3.Cross(rotationDir, new Vector3(0.0f, 0.0f, 1.0f));
