@@ -18,7 +18,7 @@ public class TSSimpleCar : MonoBehaviour
     public GameObject LeftIndicator;
     public Transform CenterOfMassAnchor;
     private float engineRpm;
-    private float lastAnyMotor;
+    private float brakeLevel;
     private float sigmaRPM;
     private float originSteerAngle;
     private float localEulerAngleX;
@@ -41,24 +41,24 @@ public class TSSimpleCar : MonoBehaviour
     public float MinTurnSpeed = 0.2f;
     private Vector3 currentVelocity = Vector3.zero;
     private Vector3 velocityVector;
-    private Vector3 position;
-    private float currentVelocityZ;
+    private Vector3 carForward;
+    private float lateralSpeed;
     private Rigidbody thisRigidbody;
     private Rigidbody[] allRigidbodies;
     private Transform CarTransform;
     private TSTrafficAI _TSTrafficAI;
-    private float animSpeed;
+    private float previousCarSpeed;
     private float tempCarSpeed;
-    private float magnitudeForce;
+    private float acceleration;
     private bool isBlinking;
     private Transform[] allTyreTransform;
     private Transform[] allHBTyreTransform;
     private float oldSpeed;
-    private Vector3 forwardVel = Vector3.zero;
-    private Vector3 sqrVel;
-    private Vector3 rightVel = Vector3.zero;
+    private Vector3 driveForce = Vector3.zero;
+    private Vector3 flatVelocity;
+    private Vector3 sideForce = Vector3.zero;
     private Vector3 forwardDirection;
-    private float AxelTime;
+    private float sideGrip;
     private AudioSource CarMotorAudio;
     private Vector3 localVelocity;
 
@@ -242,7 +242,7 @@ public class TSSimpleCar : MonoBehaviour
                         CarMotorAudio.pitch = 2f;
                     }
                 }
-                UpdateBrakeLights(lastAnyMotor);
+                UpdateBrakeLights(brakeLevel);
             }
             else if (!HasVisualWheels)
             {
@@ -284,14 +284,14 @@ public class TSSimpleCar : MonoBehaviour
 
                     if (castBrakTorque != 0)
                     {
-                        lastAnyMotor++;
+                        brakeLevel++;
                     }
                     else
                     {
-                        lastAnyMotor -= 0.05f;
+                        brakeLevel -= 0.05f;
                     }
 
-                    lastAnyMotor = Mathf.Clamp01(lastAnyMotor);
+                    brakeLevel = Mathf.Clamp01(brakeLevel);
                 }
 
                 sigmaRPM = 0;
@@ -326,8 +326,8 @@ public class TSSimpleCar : MonoBehaviour
         {
             for (int j = 0; j < BrakeLightRenderers.Length; j++)
             {
-                // Lights follow lastAnyMotor, on while it is above zero.
-                if (lastAnyMotor != 0)
+                // Lights follow brakeLevel, on while it is above zero.
+                if (brakeLevel != 0)
                 {
                     //brakeLight on
                     if (!BrakeLightRenderers[j].enabled)
@@ -335,7 +335,7 @@ public class TSSimpleCar : MonoBehaviour
                         BrakeLightRenderers[j].enabled = true;
                     }
                 }
-                else if (lastAnyMotor == 0)
+                else if (brakeLevel == 0)
                 {
                     //brakeLight off
                     if (BrakeLightRenderers[j].enabled)
@@ -370,21 +370,21 @@ public class TSSimpleCar : MonoBehaviour
     {
         currentVelocity = thisRigidbody.velocity;
         velocityVector = new Vector3(currentVelocity.x, 0f, currentVelocity.z);
-        sqrVel = velocityVector;
-        position = CarTransform.TransformDirection(Vector3.forward);
+        flatVelocity = velocityVector;
+        carForward = CarTransform.TransformDirection(Vector3.forward);
         // Forward is flattened to the ground plane, so drive force stays horizontal when the body
         // pitches.
-        velocityVector = new Vector3(position.x, 0f, position.z);
+        velocityVector = new Vector3(carForward.x, 0f, carForward.z);
         forwardDirection = Vector3.Normalize(velocityVector);
         // Lateral speed is the flattened velocity along the car's right axis.
-        currentVelocityZ = Vector3.Dot(CarTransform.right, sqrVel);
-        oldSpeed = sqrVel.magnitude;
-        forwardVel = forwardDirection * (MaxMotorTorque * 10f * throttle) * thisRigidbody.mass;
-        AxelTime = Mathf.Lerp(100, TopSpeed, oldSpeed * 0.02f);
+        lateralSpeed = Vector3.Dot(CarTransform.right, flatVelocity);
+        oldSpeed = flatVelocity.magnitude;
+        driveForce = forwardDirection * (MaxMotorTorque * 10f * throttle) * thisRigidbody.mass;
+        sideGrip = Mathf.Lerp(100, TopSpeed, oldSpeed * 0.02f);
         // Cancels sideways slide with a force against the lateral speed, scaled by mass, gravity
-        // and AxelTime. AxelTime is 100 at rest and reaches TopSpeed at speed 50: with TopSpeed 70
+        // and sideGrip. sideGrip is 100 at rest and reaches TopSpeed at speed 50: with TopSpeed 70
         // at speed 25 it is 85.
-        rightVel = CarTransform.right * (-currentVelocityZ * thisRigidbody.mass * Mathf.Abs(Physics.gravity.y) * AxelTime);
+        sideForce = CarTransform.right * (-lateralSpeed * thisRigidbody.mass * Mathf.Abs(Physics.gravity.y) * sideGrip);
     }
 
     void FixedUpdate()
@@ -403,11 +403,11 @@ public class TSSimpleCar : MonoBehaviour
                     // Drive force is applied at the car's x and z but at the first front wheel's
                     // height. allTyreTransform has one entry per front collider, so index 0 exists
                     // whenever this branch runs.
-                    thisRigidbody.AddForceAtPosition(forwardVel * Time.deltaTime * timeScale, new Vector3(CarTransform.position.x, FrontWheelColliders[0].transform.position.y, CarTransform.position.z));
+                    thisRigidbody.AddForceAtPosition(driveForce * Time.deltaTime * timeScale, new Vector3(CarTransform.position.x, FrontWheelColliders[0].transform.position.y, CarTransform.position.z));
                 }
                 else
                 {
-                    thisRigidbody.AddForce(forwardVel * Time.deltaTime * timeScale);
+                    thisRigidbody.AddForce(driveForce * Time.deltaTime * timeScale);
                 }
             }
 
@@ -418,24 +418,24 @@ public class TSSimpleCar : MonoBehaviour
                 Quaternion turn = Quaternion.Euler(new Vector3(0, SteerRotationSpeed * originSteerAngle, 0));
                 thisRigidbody.MoveRotation(thisRigidbody.rotation * turn);
             }
-            if (lastAnyMotor > 0)
+            if (brakeLevel > 0)
             {
                 if (thisRigidbody.velocity.sqrMagnitude > 0f)
                 {
                     if (allTyreTransform != null && allTyreTransform.Length > 0)
                     {
-                        thisRigidbody.AddForceAtPosition(-thisRigidbody.velocity.normalized * BrakeForce * lastAnyMotor * Time.deltaTime * timeScale, new Vector3(CarTransform.position.x, FrontWheelColliders[0].transform.position.y, CarTransform.position.z));
+                        thisRigidbody.AddForceAtPosition(-thisRigidbody.velocity.normalized * BrakeForce * brakeLevel * Time.deltaTime * timeScale, new Vector3(CarTransform.position.x, FrontWheelColliders[0].transform.position.y, CarTransform.position.z));
                     }
                     else
                     {
                         // localVelocity.z is cached by GetCarSpeed; its sign makes the force
                         // oppose forward or backward motion.
-                        thisRigidbody.AddForce(Mathf.Sign(localVelocity.z) * -forwardDirection * BrakeForce * 10f * thisRigidbody.mass * lastAnyMotor * Time.deltaTime * timeScale);
+                        thisRigidbody.AddForce(Mathf.Sign(localVelocity.z) * -forwardDirection * BrakeForce * 10f * thisRigidbody.mass * brakeLevel * Time.deltaTime * timeScale);
                     }
                 }
 
             }
-            thisRigidbody.AddForce(rightVel * Time.deltaTime * timeScale);
+            thisRigidbody.AddForce(sideForce * Time.deltaTime * timeScale);
         }
         else
         {
@@ -445,9 +445,9 @@ public class TSSimpleCar : MonoBehaviour
         // Speed change per second between physics steps, using the speed the AI last read through
         // GetCarSpeed. Fast acceleration raises drag 0.1 per step, otherwise drag falls back
         // toward 0.1. It never goes below speed/125, so 50 gives 0.4.
-        magnitudeForce = (tempCarSpeed - animSpeed) / Time.deltaTime;
+        acceleration = (tempCarSpeed - previousCarSpeed) / Time.deltaTime;
 
-        if (magnitudeForce > AccelerationLimit)
+        if (acceleration > AccelerationLimit)
         {
             thisRigidbody.drag += 0.1f;
         }
@@ -460,7 +460,7 @@ public class TSSimpleCar : MonoBehaviour
             thisRigidbody.drag = (tempCarSpeed / 125);
         }
 
-        animSpeed = tempCarSpeed;
+        previousCarSpeed = tempCarSpeed;
     }
 
     public void HandleAiUpdate(float steer, float brake, float throttle, bool aiControlled)
@@ -513,14 +513,14 @@ public class TSSimpleCar : MonoBehaviour
         // brake lights stay on for 20 calls after release.
         if (brakeTorque != 0)
         {
-            lastAnyMotor++;
+            brakeLevel++;
         }
         else
         {
-            lastAnyMotor -= 0.05f;
+            brakeLevel -= 0.05f;
         }
 
-        lastAnyMotor = Mathf.Clamp01(lastAnyMotor);
+        brakeLevel = Mathf.Clamp01(brakeLevel);
     }
 
     public void GetCarSpeed(out float speed)
