@@ -51,8 +51,8 @@ public class TSSimpleCar : MonoBehaviour
     private float tempCarSpeed;
     private float acceleration;
     private bool isBlinking;
-    private Transform[] allTyreTransform;
-    private Transform[] allHBTyreTransform;
+    private Transform[] frontTyreTransforms;
+    private Transform[] rearTyreTransforms;
     private float oldSpeed;
     private Vector3 driveForce = Vector3.zero;
     private Vector3 flatVelocity;
@@ -102,17 +102,17 @@ public class TSSimpleCar : MonoBehaviour
         {
             // In this mode the colliders are switched off and their transforms serve only as wheel
             // meshes to spin.
-            allTyreTransform = new Transform[FrontWheelColliders.Length];
-            allHBTyreTransform = new Transform[RearWheelColliders.Length];
+            frontTyreTransforms = new Transform[FrontWheelColliders.Length];
+            rearTyreTransforms = new Transform[RearWheelColliders.Length];
 
             for (int i = 0; i < FrontWheelColliders.Length; i++)
             {
-                allTyreTransform[i] = FrontWheelColliders[i].transform;
+                frontTyreTransforms[i] = FrontWheelColliders[i].transform;
                 FrontWheelColliders[i].enabled = false;
             }
             for (int j = 0; j < RearWheelColliders.Length; j++)
             {
-                allHBTyreTransform[j] = RearWheelColliders[j].transform;
+                rearTyreTransforms[j] = RearWheelColliders[j].transform;
                 RearWheelColliders[j].enabled = false;
             }
 
@@ -356,13 +356,13 @@ public class TSSimpleCar : MonoBehaviour
         localEulerAngleX += spin;
         add_LocalEulerAngle = Vector3.right * spin * Mathf.Rad2Deg;
 
-        for (int i = 0; i < allTyreTransform.Length; i++)
+        for (int i = 0; i < frontTyreTransforms.Length; i++)
         {
-            allTyreTransform[i].localEulerAngles = new Vector3((localEulerAngleX * Mathf.Rad2Deg), wheelSteerAngle, 0f);
+            frontTyreTransforms[i].localEulerAngles = new Vector3((localEulerAngleX * Mathf.Rad2Deg), wheelSteerAngle, 0f);
         }
-        for (int i = 0; i < allHBTyreTransform.Length; i++)
+        for (int i = 0; i < rearTyreTransforms.Length; i++)
         {
-            allHBTyreTransform[i].Rotate(add_LocalEulerAngle);
+            rearTyreTransforms[i].Rotate(add_LocalEulerAngle);
         }
     }
 
@@ -398,10 +398,10 @@ public class TSSimpleCar : MonoBehaviour
 
             if (oldSpeed < MaxDriveSpeed)
             {
-                if (allTyreTransform != null && allTyreTransform.Length > 0)
+                if (frontTyreTransforms != null && frontTyreTransforms.Length > 0)
                 {
                     // Drive force is applied at the car's x and z but at the first front wheel's
-                    // height. allTyreTransform has one entry per front collider, so index 0 exists
+                    // height. frontTyreTransforms has one entry per front collider, so index 0 exists
                     // whenever this branch runs.
                     thisRigidbody.AddForceAtPosition(driveForce * Time.deltaTime * timeScale, new Vector3(CarTransform.position.x, FrontWheelColliders[0].transform.position.y, CarTransform.position.z));
                 }
@@ -422,7 +422,7 @@ public class TSSimpleCar : MonoBehaviour
             {
                 if (thisRigidbody.velocity.sqrMagnitude > 0f)
                 {
-                    if (allTyreTransform != null && allTyreTransform.Length > 0)
+                    if (frontTyreTransforms != null && frontTyreTransforms.Length > 0)
                     {
                         thisRigidbody.AddForceAtPosition(-thisRigidbody.velocity.normalized * BrakeForce * brakeLevel * Time.deltaTime * timeScale, new Vector3(CarTransform.position.x, FrontWheelColliders[0].transform.position.y, CarTransform.position.z));
                     }
