@@ -136,9 +136,7 @@ public class DragCar : MonoBehaviour
             Speed += ivme * Time.deltaTime;
 
             // Speed is in km/h. Dividing by 3.6 gives metres per second for the translation.
-            float aaX = Speed / 3.6f;
-
-            transform.Translate(aaX * Time.deltaTime, 0, 0);
+            transform.Translate(Speed / 3.6f * Time.deltaTime, 0, 0);
 
             // The player shifts early at 80% of the current gear's limit. The geared flag stops a
             // new coroutine from starting every frame.
@@ -228,11 +226,11 @@ public class DragCar : MonoBehaviour
             {
                 mesSmoke.Play();
                 mesSmoke2.Play();
-                float sssss = Mathf.Lerp(swayAngle, swayTarget + (swayReversed ? -2 : 2), Time.deltaTime * 3);
+                float nextSwayAngle = Mathf.Lerp(swayAngle, swayTarget + (swayReversed ? -2 : 2), Time.deltaTime * 3);
 
-                transform.RotateAround(arabaKonum, Vector3.up, sssss - swayAngle);
+                transform.RotateAround(arabaKonum, Vector3.up, nextSwayAngle - swayAngle);
 
-                swayAngle = sssss;
+                swayAngle = nextSwayAngle;
                 // Reverses direction at each limit with a new random amplitude, so the waiting car
                 // wobbles irregularly about the wheel midpoint.
                 if (!swayReversed && swayAngle >= swayTarget)
