@@ -22,7 +22,7 @@ public class AICar : MonoBehaviour {
 	[HideInInspector]
 	public objeileri prevCar;
 
-	private float n,m,a,b;
+	private float avoidStartZ,halfAvoidStartZ,a,b;
 
 	private Vector3 upRay = new Vector3 (0, 1, 0);
 
@@ -72,8 +72,8 @@ public class AICar : MonoBehaviour {
 						right = rightRay;
 						forward = transform.forward;
 
-						n = transform.position.z;
-						m = n / 2;
+						avoidStartZ = transform.position.z;
+						halfAvoidStartZ = avoidStartZ / 2;
 
 						rayHit = hit.transform.right;
 

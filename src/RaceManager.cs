@@ -37,7 +37,7 @@ public class RaceManager : MonoBehaviour
 
         RacerCount = allracer.Length;
 
-        StartCoroutine(laprev()); //Call "laprev" function
+        StartCoroutine(ArrangeRacers()); //Call "ArrangeRacers" function
     }
 
 
@@ -50,7 +50,7 @@ public class RaceManager : MonoBehaviour
     }
 
     //Every 1 second, Arrange the racer
-    IEnumerator laprev()
+    IEnumerator ArrangeRacers()
     {
         // Sorting is ascending by distance, so the racer furthest along ends up last in the array.
         System.Array.Sort(allracer, (a, b) => a.progressDistance.CompareTo(b.progressDistance));
@@ -61,6 +61,6 @@ public class RaceManager : MonoBehaviour
 
         yield return new WaitForSeconds(1f);
         // Each run starts a fresh coroutine after the wait, so ranks refresh once per second.
-        StartCoroutine(laprev()); //Do recursive loop
+        StartCoroutine(ArrangeRacers()); //Do recursive loop
     }
 }
